@@ -1,0 +1,145 @@
+namespace CSV_Handler
+{
+	using System;
+	using System.IO;
+	using System.Threading;
+	using System.Windows.Forms;
+
+	public partial class Form1 : Form
+	{
+		#region Region of the action of auto creation
+		public void TargetTextChanged()
+		{
+			AutoStartLabel.Text = "0";
+			__TargetComboBoxTextIsFile_ = false;
+			if (TargetComboBox.Text.IndexOf(":") > -1)
+			{
+				__TargetComboBoxTextIsFile_ = File.Exists(TargetComboBox.Text);
+				if (__TargetComboBoxTextIsFile_ == true)
+				{
+					FileSystemWatcher3.Path = Path.GetDirectoryName(TargetComboBox.Text);
+					FileSystemWatcher3.Filter = Path.GetFileName(TargetComboBox.Text);
+				} // End of if ==True
+			} // End if
+		} // End of Sub(ComboBoxTextChanged)
+		#endregion
+
+		#region Regin of event procedure of processing mode select tag
+		// Event Procedure -------------------------------------
+		private void ModeRadioButton1_CheckedChanged(object sender, EventArgs e)
+		{
+			ModeChanged();
+		} // End Of Checked1 Changed
+
+		private void ModeRadioButton2_CheckedChanged(object sender, EventArgs e)
+		{
+			ModeChanged();
+		} // End Of Checked2 Changed
+
+		private void ModeRadioButton3_CheckedChanged(object sender, EventArgs e)
+		{
+			ModeChanged();
+		} // End Of Checked3 Changed
+
+		private void ModeRadioButton4_CheckedChanged(object sender, EventArgs e)
+		{
+			ModeChanged();
+		} // End Of Checked4 Changed
+
+		// Procedure -------------------------------------------
+		public void ModeChanged()
+		{
+			if (ModeRadioButton1.Checked == true)
+			{
+				CompareGroupBox.Visible = false;
+				NotCompareGroupBox.Visible = false;
+				CaseCheckBox.Visible = false;
+				SortGroupBox.Visible = false;
+				BlankCheckBox.Visible = false;
+				ProjectLabel.Visible = true;
+				ProjectComboBox.Visible = true;
+				ExplorerButton.Visible = true;
+				ScanButton.Visible = true;
+				OpenButton.Visible = true;
+				ReloadLabel1.Visible = true;
+				Save2RadioButton1.Text = __LanguageMode1_Save2RadioButton1_;//R/O
+				ExtensionLabel.Visible = true;
+				ExtensionTextBox.Visible = true;
+			} // End If
+			else if (ModeRadioButton2.Checked == true)
+			{
+				ProjectLabel.Visible = false;
+				ProjectComboBox.Visible = false;
+				ExplorerButton.Visible = false;
+				ScanButton.Visible = false;
+				OpenButton.Visible = false;
+				ReloadLabel1.Visible = false;
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				ExtensionLabel.Visible = false;
+				ExtensionTextBox.Visible = false;
+				SortGroupBox.Visible = false;
+				CompareGroupBox.Height = 108;
+				CompareGroupBox.Visible = true;
+				NotCompareGroupBox.Visible = true;
+				CaseCheckBox.Visible = true;
+				BlankCheckBox.Visible = true;
+			} // End If
+			else if (ModeRadioButton3.Checked == true)
+			{
+				ProjectLabel.Visible = false;
+				ProjectComboBox.Visible = false;
+				ExplorerButton.Visible = false;
+				ScanButton.Visible = false;
+				OpenButton.Visible = false;
+				ReloadLabel1.Visible = false;
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				ExtensionLabel.Visible = false;
+				ExtensionTextBox.Visible = false;
+				CaseCheckBox.Visible = false;
+				BlankCheckBox.Visible = false;
+				CompareGroupBox.Height = 88;
+				CompareGroupBox.Visible = true;
+				SortGroupBox.Visible = true;
+				NotCompareGroupBox.Visible = true;
+			} // End If
+			else
+			{
+				ProjectLabel.Visible = false;
+				ProjectComboBox.Visible = false;
+				ExplorerButton.Visible = false;
+				ScanButton.Visible = false;
+				OpenButton.Visible = false;
+				ReloadLabel1.Visible = false;
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				ExtensionLabel.Visible = false;
+				ExtensionTextBox.Visible = false;
+				NotCompareGroupBox.Visible = false;
+				CaseCheckBox.Visible = false;
+				SortGroupBox.Visible = false;
+				BlankCheckBox.Visible = false;
+				CompareGroupBox.Visible = false;
+			} // End If
+		} // End of Sub(ModeChanged)
+		#endregion
+
+		#region Following simultaneous activation suspension
+		public void Pause()
+		{
+			if (Form2._Form2Pause_ == true)
+			{
+				Form1.autoEvent = new AutoResetEvent(false);
+				Form1.autoEvent.WaitOne();
+			}
+		}
+		#endregion
+
+		protected override void Dispose(bool disposing)
+		{
+			if ((disposing == true) && (this.components != null))
+			{
+				this.components.Dispose();
+			} // End If
+			base.Dispose(disposing);
+		} // End of Sub Dispose
+	} // End of Class Form1
+} // End of namespace
