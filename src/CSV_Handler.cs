@@ -28,7 +28,7 @@ namespace CSV_Handler
             _Fail_    = 0;
             _Skip_    = 0;
             __FileList_.Clear();
-            if (TargetComboBox.Text.IndexOf(":") > -1) {
+            if (Path.IsPathRooted(TargetComboBox.Text)) {
                 __TargetList_.Clear();
                 __TargetList_.Add(TargetComboBox.Text);
             }
@@ -548,12 +548,12 @@ namespace CSV_Handler
                             _st1_ = "." + ExtensionTextBox.Text;
                         }
                         if (Save2RadioButton1.Checked) {
-                            File.WriteAllText(Path.GetDirectoryName(__FileList_[_1_ - 1]) + @"\" + Path.GetFileNameWithoutExtension(__FileList_[_1_ - 1]) + _st1_, _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+                            File.WriteAllText(Path.Combine(Path.GetDirectoryName(__FileList_[_1_ - 1]), Path.GetFileNameWithoutExtension(__FileList_[_1_ - 1]) + _st1_), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
                         } else {
 	                        if (! Directory.Exists(SaveTextBox.Text)) {
 	                            FileSystem.CreateDirectory(SaveTextBox.Text);
 	                        }
-	                        File.WriteAllText(SaveTextBox.Text.TrimEnd('\\') + @"\" + Path.GetFileNameWithoutExtension(__FileList_[_1_ - 1]) + _st1_, _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+	                        File.WriteAllText(Path.Combine(SaveTextBox.Text, Path.GetFileNameWithoutExtension(__FileList_[_1_ - 1]) + _st1_), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
 	                    }
                     }
                     

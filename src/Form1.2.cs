@@ -29,7 +29,7 @@ namespace CSV_Handler
 			_Fail_ = 0;
 			_Skip_ = 0;
 			__FileList_.Clear();
-			if (TargetComboBox.Text.IndexOf(":") > -1)
+			if (IOPath.IsPathRooted(TargetComboBox.Text))
 			{
 				__TargetList_.Clear();
 				__TargetList_.Add(TargetComboBox.Text);
@@ -100,7 +100,7 @@ namespace CSV_Handler
 								case 1:
 									for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
 									{
-										if (_List0_[_2_ - 1].IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == a)
+										if (_List0_[_2_ - 1].IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == -1)
 										{
 											_List0_.RemoveAt(_2_ - 1);
 											_2_--;
@@ -110,7 +110,7 @@ namespace CSV_Handler
 								case 2:
 									for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
 									{
-										if (IOPath.GetFileName(_List0_[_2_ - 1]).IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == a)
+										if (IOPath.GetFileName(_List0_[_2_ - 1]).IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == -1)
 										{
 											_List0_.RemoveAt(_2_ - 1);
 											_2_--;
@@ -546,7 +546,7 @@ namespace CSV_Handler
 							_Success_++;
 						}
 					}
-					else if (System.IO.File.Exists(SaveTextBox.Text.TrimEnd('\\') + "\\" + System.IO.Path.GetFileName(__FileList_[_1_ - 1])))
+					else if (System.IO.File.Exists(System.IO.Path.Combine(SaveTextBox.Text, System.IO.Path.GetFileName(__FileList_[_1_ - 1]))))
 					{
 						if (_After_ == System.IO.File.ReadAllText(__FileList_[_1_ - 1], System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
 						{
@@ -554,7 +554,7 @@ namespace CSV_Handler
 						}
 						else
 						{
-							System.IO.File.WriteAllText(SaveTextBox.Text.TrimEnd('\\') + "\\" + System.IO.Path.GetFileName(__FileList_[_1_ - 1]), _After_, System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+							System.IO.File.WriteAllText(System.IO.Path.Combine(SaveTextBox.Text, System.IO.Path.GetFileName(__FileList_[_1_ - 1])), _After_, System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
 							_Success_++;
 						}
 					}
@@ -564,7 +564,7 @@ namespace CSV_Handler
 						{
 							Microsoft.VisualBasic.FileIO.FileSystem.CreateDirectory(SaveTextBox.Text);
 						}
-						System.IO.File.WriteAllText(SaveTextBox.Text.TrimEnd('\\') + "\\" + System.IO.Path.GetFileName(__FileList_[_1_ - 1]), _After_, System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+						System.IO.File.WriteAllText(System.IO.Path.Combine(SaveTextBox.Text, System.IO.Path.GetFileName(__FileList_[_1_ - 1])), _After_, System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
 						_Success_++;
 					}
 				}

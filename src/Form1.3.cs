@@ -27,7 +27,7 @@ namespace CSV_Handler
 			_Fail_ = 0;
 			_Skip_ = 0;
 			__FileList_.Clear();
-			if (TargetComboBox.Text.IndexOf(":") > -1)
+			if (Path.IsPathRooted(TargetComboBox.Text))
 			{
 				__TargetList_.Clear();
 				__TargetList_.Add(TargetComboBox.Text);
@@ -406,7 +406,7 @@ namespace CSV_Handler
 							_Success_ += 1;
 						}
 					}
-					else if (File.Exists(SaveTextBox.Text.TrimEnd('\\') + "\\" + Path.GetFileName(__FileList_[_1_ - 1])))
+					else if (File.Exists(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1]))))
 					{
 						if (_After_ == File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
 						{
@@ -414,7 +414,7 @@ namespace CSV_Handler
 						}
 						else
 						{
-							File.WriteAllText(SaveTextBox.Text.TrimEnd('\\') + "\\" + Path.GetFileName(__FileList_[_1_ - 1]), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+							File.WriteAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
 							_Success_ += 1;
 						}
 					}
@@ -424,7 +424,7 @@ namespace CSV_Handler
 						{
 							FileSystem.CreateDirectory(SaveTextBox.Text);
 						}
-						File.WriteAllText(SaveTextBox.Text.TrimEnd('\\') + "\\" + Path.GetFileName(__FileList_[_1_ - 1]), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
+						File.WriteAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])), _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
 						_Success_ += 1;
 					}
 				}
@@ -657,11 +657,11 @@ namespace CSV_Handler
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(Convert.ToString(@"Projects\" + ProjectComboBox.SelectedItem + ".utf8"));
+				System.Diagnostics.Process.Start(Convert.ToString(Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8")));
 			}
 			catch
 			{
-				System.Diagnostics.Process.Start("notepad", Convert.ToString(@"Projects\" + ProjectComboBox.SelectedItem + ".utf8"));
+				System.Diagnostics.Process.Start("notepad", Convert.ToString(Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8")));
 			}
 		}
 
@@ -797,7 +797,7 @@ namespace CSV_Handler
 		{
 			try
 			{
-				System.Diagnostics.Process.Start("EXPLORER.EXE", "Projects\\");
+				System.Diagnostics.Process.Start("EXPLORER.EXE", "Projects" + Path.DirectorySeparatorChar);
 			}
 			catch
 			{

@@ -12,7 +12,7 @@ namespace CSV_Handler
 		{
 			AutoStartLabel.Text = "0";
 			__TargetComboBoxTextIsFile_ = false;
-			if (TargetComboBox.Text.IndexOf(":") > -1)
+			if (Path.IsPathRooted(TargetComboBox.Text))
 			{
 				__TargetComboBoxTextIsFile_ = File.Exists(TargetComboBox.Text);
 				if (__TargetComboBoxTextIsFile_ == true)

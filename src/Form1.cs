@@ -27,7 +27,7 @@ namespace CSV_Handler
             _Fail_ = 0;
             _Skip_ = 0;
             __FileList_.Clear();
-            if (TargetComboBox.Text.IndexOf(":") > -1)
+            if (Path.IsPathRooted(TargetComboBox.Text))
             {
                 __TargetList_.Clear();
                 __TargetList_.Add(TargetComboBox.Text);
@@ -513,7 +513,7 @@ namespace CSV_Handler
                     }
                     else
                     {
-                        if (File.Exists(SaveTextBox.Text.TrimEnd(new char[] { '\\' }) + "\\" + Path.GetFileName(__FileList_[_1_ - 1])))
+                        if (File.Exists(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1]))))
                         {
                             if (_After_ == File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
                             {
@@ -521,7 +521,7 @@ namespace CSV_Handler
                             }
                             else
                             {
-                                File.WriteAllText(SaveTextBox.Text.TrimEnd(new char[] { '\\' }) + "\\" + Path.GetFileName(__FileList_[_1_ - 1]),
+                                File.WriteAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])),
                                     _After_,
                                     Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])
                                 );
@@ -535,7 +535,7 @@ namespace CSV_Handler
                                 FileSystem.CreateDirectory(SaveTextBox.Text);
                             }
                             File.WriteAllText(
-                                    SaveTextBox.Text.TrimEnd(new char[] { '\\' }) + "\\" + Path.GetFileName(__FileList_[_1_ - 1]),
+                                    Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])),
                                     _After_,
                                     Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])
                             );

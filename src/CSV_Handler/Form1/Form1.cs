@@ -70,6 +70,14 @@ namespace CSV_Handler
         private static int __CutRightColumns_;
 
         private static string __Delimiter_;
+        private static string __Newline_;
+
+        private static string __table_;
+        private static string __caption_;
+        private static string __thead_;
+        private static string __tfoot_;
+        private static bool __theadBool_;
+        private static bool __tfootBool_;
 
         List<string> _List0_ = new List<string>();
 
@@ -130,78 +138,12 @@ namespace CSV_Handler
         private static string _st100_;
         private static string _After_;
 
+        private static bool _Bool0_;
+        private static bool _Bool1_;
+        private bool _Starting_ = true;
+        private bool __TargetComboBoxTextIsFile_;
+
         private IContainer components;
-        private Label SuccessLabel;
-        private Label SuccessLabelA;
-        private Label FailLabelA;
-        private Label SkipLabelA;
-        private Label TargetLabel2;
-        private Label EncodingLabel;
-        private Button StartButton;
-        private Button ScanButton;
-        private CheckBox TopCheckBox;
-        private Label SuccessLabelB;
-        private Button OpenButton;
-        private Label FailLabelB;
-        private Label ReloadLabel1;
-        private Label TargetLabel;
-        private ComboBox EncodingComboBox;
-        private Button Targetutf8Button;
-        private ComboBox ProjectComboBox;
-        private ComboBox FileComboBox2;
-        private ComboBox FileComboBox1;
-        private TextBox PatternTextBox;
-        private Label PatternLabel;
-        private Label SkipLabelB;
-        private Label ProjectLabel;
-        private Label label8;
-        private GroupBox Save1GroupBox;
-        private RadioButton Save1RadioButton2;
-        private RadioButton Save1RadioButton1;
-        private TextBox SaveTextBox;
-        private GroupBox Save2GroupBox;
-        private RadioButton Save2RadioButton2;
-        private RadioButton Save2RadioButton1;
-        private Label DelimiterLabel;
-        private ComboBox DelimiterComboBox;
-        private Panel panel2;
-        private Label NewlineLabel;
-        private ComboBox NewlineComboBox;
-        private CheckBox DropCheckBox;
-        private Button ExplorerButton;
-        private CheckBox AutoStartCheckBox;
-        private Label AutoStartLabel;
-        private ComboBox TargetComboBox;
-        private CheckBox SoundCheckBox;
-        private Button GearButton;
-        private GroupBox CompareGroupBox;
-        private NumericUpDown ColumnNumericUpDown;
-        private RadioButton CompareRadioButton2;
-        private RadioButton CompareRadioButton1;
-        private CheckBox CaseCheckBox;
-        private TextBox ExtensionTextBox;
-        private Label ExtensionLabel;
-        private CheckBox BlankCheckBox;
-        private GroupBox ModeGroupBox;
-        private RadioButton ModeRadioButton4;
-        private RadioButton ModeRadioButton3;
-        private RadioButton ModeRadioButton2;
-        private RadioButton ModeRadioButton1;
-        private GroupBox NotCompareGroupBox;
-        private NumericUpDown NotCompareNumericUpDown2;
-        private Label NotCompareLabel2;
-        private NumericUpDown NotCompareNumericUpDown1;
-        private Label NotCompareLabel1;
-        private Button QButton;
-        private FileSystemWatcher FileSystemWatcher1;
-        private FileSystemWatcher FileSystemWatcher2;
-        private FileSystemWatcher FileSystemWatcher3;
-        private Button TargetOpenButton;
-        private GroupBox SortGroupBox;
-        private RadioButton SortRadioButton4;
-        private RadioButton SortRadioButton3;
-        private RadioButton SortRadioButton2;
-        private RadioButton SortRadioButton1;
 
 
         public Form1()
@@ -212,7 +154,7 @@ namespace CSV_Handler
         public void Form1_Load(object sender, EventArgs e)
         {
             FileSystemWatcher1.Path = Application.StartupPath;
-            FileSystemWatcher2.Path = Application.StartupPath + "\\Projects";
+            FileSystemWatcher2.Path = Path.Combine(Application.StartupPath, "Projects");
             FileSystemWatcher3.Path = Application.StartupPath;
             Directory.SetCurrentDirectory(Application.StartupPath);
 

@@ -19,7 +19,7 @@ namespace CSV_Handler
 			{
 				FileSystemWatcher2.Filter = Path.GetFileName(Convert.ToString(ProjectComboBox.SelectedItem)) + ".utf8";
 				ReloadLabel1.Text = ""; 
-				_st1_ = File.ReadAllText(@"Projects\" + Convert.ToString(ProjectComboBox.SelectedItem) + ".utf8");
+				_st1_ = File.ReadAllText(Path.Combine("Projects", Convert.ToString(ProjectComboBox.SelectedItem) + ".utf8"));
 				__table_ = Regex.Match(_st1_, @"(?<=^\t*<table>\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value;
 				__caption_ = Regex.Match(_st1_, @"(?<=^\t*<caption>\t+)[^\t\r\n]*?(?=(</caption>|\r|\n|$))", RegexOptions.Multiline).Value;
 				__thead_ = Regex.Match(_st1_, @"(?<=^\t*<thead>\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value;
@@ -164,12 +164,12 @@ namespace CSV_Handler
 			if(Save2RadioButton1.Checked){ _st1_ += "\r\nSave2\t1"; }
 			else{ _st1_ += "\r\nSave2\t2"; }
 			_HashSet_.Clear();
-			if( TargetComboBox.Text != "" && TargetComboBox.Text.IndexOf(":") > -1 ){ _HashSet_.Add(TargetComboBox.Text); }
+			if( TargetComboBox.Text != "" && Path.IsPathRooted(TargetComboBox.Text) ){ _HashSet_.Add(TargetComboBox.Text); }
 			for( _0_ = 1 ; _0_ <= TargetComboBox.Items.Count ; _0_++ ){ _HashSet_.Add(Convert.ToString(TargetComboBox.Items[_0_-1])); }
 			_List0_ = _HashSet_.ToList<string>();
 			for( _0_ = 1 ; _0_ <= _List0_.Count && _0_ <= 30 ; _0_++ ){ _st1_ += "\r\nt" + Convert.ToString(_0_) + "\t" + _List0_[_0_-1]; }		
 			if(_st1_ != File.ReadAllText("ini.utf8") ){ File.WriteAllText("ini.utf8", _st1_); }
-			if( TargetComboBox.Text.IndexOf(":") > -1 )
+			if( Path.IsPathRooted(TargetComboBox.Text) )
 			{
 				__TargetList_.Clear();
 				__TargetList_.Add(TargetComboBox.Text);

@@ -22,7 +22,7 @@ namespace CSV_Handler {
 					__Language_ = "English";
 				}
 				try {
-					__LanguageAllText_ = File.ReadAllText("Languages\\" + __Language_ + ".utf8");
+					__LanguageAllText_ = File.ReadAllText(Path.Combine("Languages", __Language_ + ".utf8"));
 				} catch {
 					__FormClosingAllText_ = "";
 					MessageBox.Show("Error occurred while reading the language file");
@@ -31,7 +31,7 @@ namespace CSV_Handler {
 			} else {
 				try {
 					__Language_ = Form91.__List1_[Form91.Form91Instance.LanguageComboBoxSelectedIndex];
-					__LanguageAllText_ = File.ReadAllText("Languages\\" + __Language_ + ".utf8");
+					__LanguageAllText_ = File.ReadAllText(Path.Combine("Languages", __Language_ + ".utf8"));
 				} catch {
 					__FormClosingAllText_ = "";
 					MessageBox.Show("Error occurred while reading the language file");
@@ -191,7 +191,7 @@ namespace CSV_Handler {
 
 		///<summary>Gets the content of the project files.</summary>
 		public void ReadProjectFiles() {
-			__ProjectFileNames_ = Directory.GetFiles("Projects\\", "*.utf8", SearchOption.AllDirectories);
+			__ProjectFileNames_ = Directory.GetFiles("Projects" + Path.DirectorySeparatorChar, "*.utf8", SearchOption.AllDirectories);
 			_1_ = 1;
 			while (_1_ <= __ProjectFileNames_.Length) {
 				__ProjectFileNames_[_1_ - 1] = Path.GetFileNameWithoutExtension(__ProjectFileNames_[_1_ - 1]);
@@ -200,11 +200,11 @@ namespace CSV_Handler {
 			}
 
 			try {
-				__ProjectAllText_ = File.ReadAllText("Projects\\" + Regex.Match(__FormClosingAllText_, @"(?<=^Project\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value + ".utf8");
+				__ProjectAllText_ = File.ReadAllText(Path.Combine("Projects", Regex.Match(__FormClosingAllText_, @"(?<=^Project\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value + ".utf8"));
 				ProjectComboBox.SelectedItem = Regex.Match(__FormClosingAllText_, @"(?<=^Project\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value;
 			} catch (FileNotFoundException) {
 				try {
-					__ProjectAllText_       = File.ReadAllText("Projects\\" + __ProjectFileNames_[0] + ".utf8");
+					__ProjectAllText_       = File.ReadAllText(Path.Combine("Projects", __ProjectFileNames_[0] + ".utf8"));
 				} catch {
 					StartButton.Enabled = false;
 					return;
