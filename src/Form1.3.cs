@@ -843,10 +843,6 @@ namespace CSV_Handler
 			{
 				TargetComboBox.Text = "■" + Convert.ToString(__TargetList_.Count) + " lines■";
 			}
-			if (DropCheckBox.Checked)
-			{
-				StartButton.PerformClick();
-			}
 			TargetLabel.BackColor = Color.Transparent;
 			TargetLabel.Text = "";
 			SuccessLabelA.Text = "";
@@ -856,6 +852,10 @@ namespace CSV_Handler
 			SkipLabelA.Text = "";
 			SkipLabelB.Text = "";
 			AutoStartLabel.Text = "0";
+			if (DropCheckBox.Checked)
+			{
+				StartButton.PerformClick();
+			}
 		}
 
 		private void SaveTextBox_DragEnter(object sender, DragEventArgs e)

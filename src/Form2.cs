@@ -10,8 +10,8 @@ namespace CSV_Handler
 		public static bool _Form2Pause_;
 		public bool Canceled;
 		public ProgressBar ProgressBar1;
-		private Button PauseButton;
-		private Button CancelButton1;
+		public Button PauseButton;
+		public Button CancelButton1;
 
 		public Form2()
 		{

@@ -12,7 +12,7 @@ namespace CSV_Handler
 		public static List<string> __List1_ = new List<string>();
 		public static Form91 Form91Instance;
 
-		private ComboBox LanguageComboBox;
+		public ComboBox LanguageComboBox;
 		private TextBox SoundTextBox;
 		private NumericUpDown Form1BackColorNumericUpDown1;
 		private NumericUpDown Form1BackColorNumericUpDown2;

@@ -792,7 +792,6 @@ namespace CSV_Handler
 			// 
 			// FileSystemWatcher3
 			// 
-			this.FileSystemWatcher3.EnableRaisingEvents = true;
 			this.FileSystemWatcher3.NotifyFilter = System.IO.NotifyFilters.LastWrite;
 			this.FileSystemWatcher3.SynchronizingObject = this;
 			this.FileSystemWatcher3.Changed += new System.IO.FileSystemEventHandler(this.FileSystemWatcher3_Changed);
