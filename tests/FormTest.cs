@@ -14,12 +14,17 @@ namespace CSV_Handler.Tests
 	{
 		protected string Dir;
 		static List<Form1> _Opened_ = new List<Form1>();
+		string _Ini_;
+		string _Target_;
 
+		// A test may change the files beside the program (closing Form1 writes them); each is put back after it.
 		[SetUp]
 		public void MakeDir()
 		{
 			Dir = Path.Combine(Path.GetTempPath(), "csvh-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Dir);
+			_Ini_ = File.ReadAllText(Beside("ini.utf8"));
+			_Target_ = File.ReadAllText(Beside("Target.utf8"));
 		}
 
 		// Form1's watchers are not its components, so they outlive it; the program has one Form1, the tests many.
@@ -34,6 +39,8 @@ namespace CSV_Handler.Tests
 			}
 			_Opened_.Clear();
 			Directory.Delete(Dir, true);
+			File.WriteAllText(Beside("ini.utf8"), _Ini_);
+			File.WriteAllText(Beside("Target.utf8"), _Target_);
 		}
 
 		protected string Write(string name, string text)

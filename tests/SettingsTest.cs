@@ -12,21 +12,6 @@ namespace CSV_Handler.Tests
 	[TestFixture]
 	public class SettingsTest : FormTest
 	{
-		string _Ini_;
-
-		[SetUp]
-		public void KeepIni()
-		{
-			_Ini_ = File.ReadAllText(Beside("ini.utf8"));
-		}
-
-		[TearDown]
-		public void PutIniBack()
-		{
-			File.WriteAllText(Beside("ini.utf8"), _Ini_);
-			File.WriteAllText(Beside("Target.utf8"), "");
-		}
-
 		[Test]
 		public void ClosingSavesTheSettingsAndTheNextStartRestoresThem()
 		{

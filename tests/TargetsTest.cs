@@ -9,12 +9,6 @@ namespace CSV_Handler.Tests
 	[TestFixture]
 	public class TargetsTest : FormTest
 	{
-		[TearDown]
-		public void EmptyTargetFile()
-		{
-			File.WriteAllText(Beside("Target.utf8"), "");
-		}
-
 		[Test]
 		public void TargetFileLinesAreReadAtStartAndAgainWhenItChanges()
 		{
@@ -137,19 +131,11 @@ namespace CSV_Handler.Tests
 		[Test]
 		public void ExtensionsAndFilesToExcludeComeFromIni()
 		{
-			string ini = File.ReadAllText(Beside("ini.utf8"));
 			WriteNamedFiles();
-			try
+			File.WriteAllText(Beside("ini.utf8"), File.ReadAllText(Beside("ini.utf8")).Replace("[Extensions to exclude]\r\n\r\n[Files to exclude]\r\n\r\n", "[Extensions to exclude]\r\nTXT\r\n[Files to exclude]\r\ndata2.CSV\r\n"));
+			using (Form1 f = Open())
 			{
-				File.WriteAllText(Beside("ini.utf8"), ini.Replace("[Extensions to exclude]\r\n\r\n[Files to exclude]\r\n\r\n", "[Extensions to exclude]\r\nTXT\r\n[Files to exclude]\r\ndata2.CSV\r\n"));
-				using (Form1 f = Open())
-				{
-					Assert.AreEqual("data1 data10 data3", Pick(f, 1, FileName, ""));
-				}
-			}
-			finally
-			{
-				File.WriteAllText(Beside("ini.utf8"), ini);
+				Assert.AreEqual("data1 data10 data3", Pick(f, 1, FileName, ""));
 			}
 		}
 
