@@ -70,7 +70,13 @@ namespace CSV_Handler
                             _List0_.Add(__TargetList_[_1_ - 1]);
                         } else {
                             if (Directory.Exists(__TargetList_[_1_ - 1])) {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                } catch {
+                                    label8.Text = "■Search error■";
+                                    ProgressDialog1.Dispose();
+                                    return;
+                                }
                             } else if (File.Exists(__TargetList_[_1_ - 1])) {
                                 _List0_.Add(__TargetList_[_1_ - 1]);
                             }
@@ -106,7 +112,13 @@ namespace CSV_Handler
                             _List0_.Add(__TargetList_[_1_ - 1]);
                         } else {
                             if (Directory.Exists(__TargetList_[_1_ - 1])) {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                } catch {
+                                    label8.Text = "■Search error■";
+                                    ProgressDialog1.Dispose();
+                                    return;
+                                }
                             } else if (File.Exists(__TargetList_[_1_ - 1])) {
                                 _List0_.Add(__TargetList_[_1_ - 1]);
                             }
@@ -142,7 +154,13 @@ namespace CSV_Handler
                             _List0_.Add(__TargetList_[_1_ - 1]);
                         } else {
                             if (Directory.Exists(__TargetList_[_1_ - 1])) {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                } catch {
+                                    label8.Text = "■Search error■";
+                                    ProgressDialog1.Dispose();
+                                    return;
+                                }
                             } else if (File.Exists(__TargetList_[_1_ - 1])) {
                                 _List0_.Add(__TargetList_[_1_ - 1]);
                             }
@@ -190,7 +208,13 @@ namespace CSV_Handler
                             _List0_.Add(__TargetList_[_1_ - 1]);
                         } else {
                             if (Directory.Exists(__TargetList_[_1_ - 1])) {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                } catch {
+                                    label8.Text = "■Search error■";
+                                    ProgressDialog1.Dispose();
+                                    return;
+                                }
                             } else if (File.Exists(__TargetList_[_1_ - 1])) {
                                 _List0_.Add(__TargetList_[_1_ - 1]);
                             }
@@ -341,6 +365,7 @@ namespace CSV_Handler
                         }
                         if (_Bool0_) {
                             if (! __DeleteBlankRows_) {
+                                Array.Resize(ref __JaggedSt_[_11_ - 1], Math.Max(__JaggedSt_[_11_ - 1].Length, __CutLeftColumns_ + 1));
                                 __JaggedSt_[_11_ - 1][__CutLeftColumns_ + 1 - 1] = __InsertToBlankRows_;
                                 _After_ += __Newline_ + "\t\t" + __BlankRow_;
                             }
@@ -538,9 +563,7 @@ namespace CSV_Handler
                     
                     
                     if (Save1RadioButton1.Checked) {
-                        if (_1_ == __FileList_.Count) {
-                            Clipboard.SetText(_After_);
-                        }
+                        Clipboard.SetText(_After_);
                     } else {
                         if (ExtensionTextBox.Text == "") {
                             _st1_ = "";

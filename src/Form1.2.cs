@@ -89,7 +89,16 @@ namespace CSV_Handler
 						{
 							if (System.IO.Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progressdialog1.Dispose();
+									return;
+								}
 							}
 							else if (System.IO.File.Exists(__TargetList_[_1_ - 1]))
 							{
@@ -129,7 +138,16 @@ namespace CSV_Handler
 						{
 							if (System.IO.Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progressdialog1.Dispose();
+									return;
+								}
 							}
 							else if (System.IO.File.Exists(__TargetList_[_1_ - 1]))
 							{
@@ -169,7 +187,16 @@ namespace CSV_Handler
 						{
 							if (System.IO.Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progressdialog1.Dispose();
+									return;
+								}
 							}
 							else if (System.IO.File.Exists(__TargetList_[_1_ - 1]))
 							{
@@ -227,7 +254,16 @@ namespace CSV_Handler
 						{
 							if (System.IO.Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(System.IO.Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progressdialog1.Dispose();
+									return;
+								}
 							}
 							else if (System.IO.File.Exists(__TargetList_[_1_ - 1]))
 							{
@@ -360,7 +396,7 @@ namespace CSV_Handler
 						if (__RawList_.Count <= 1)
 						{
 							_Skip_++;
-							continue;
+							goto Progress;
 						}
 					}
 					else
@@ -373,7 +409,7 @@ namespace CSV_Handler
 						if (__RawList_.Count == 0)
 						{
 							_Skip_++;
-							continue;
+							goto Progress;
 						}
 					}
 					__NotCompareBottomList_.Reverse();
@@ -417,7 +453,7 @@ namespace CSV_Handler
 							if (_21_ > _01_)
 							{
 								_Skip_++;
-								continue;
+								goto Progress;
 							}
 							__DecimalList_.Clear();
 							__IndexList_.Clear();
@@ -485,7 +521,7 @@ namespace CSV_Handler
 							if (_21_ > _01_)
 							{
 								_Skip_++;
-								continue;
+								goto Progress;
 							}
 							for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
 							{
@@ -548,7 +584,7 @@ namespace CSV_Handler
 					}
 					else if (System.IO.File.Exists(System.IO.Path.Combine(SaveTextBox.Text, System.IO.Path.GetFileName(__FileList_[_1_ - 1]))))
 					{
-						if (_After_ == System.IO.File.ReadAllText(__FileList_[_1_ - 1], System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
+						if (_After_ == System.IO.File.ReadAllText(System.IO.Path.Combine(SaveTextBox.Text, System.IO.Path.GetFileName(__FileList_[_1_ - 1])), System.Text.Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
 						{
 							_Skip_++;
 						}
@@ -572,6 +608,7 @@ namespace CSV_Handler
 				{
 					_Fail_++;
 				}
+				Progress:
 				progressdialog1.Value++;
 				if (progressdialog1.Value == progressdialog1.Maximum)
 				{

@@ -89,7 +89,16 @@ namespace CSV_Handler
 						{
 							if (Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progress_dialog1.Dispose();
+									return;
+								}
 							}
 							else
 							{
@@ -132,7 +141,16 @@ namespace CSV_Handler
 						{
 							if (Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progress_dialog1.Dispose();
+									return;
+								}
 							}
 							else
 							{
@@ -175,7 +193,16 @@ namespace CSV_Handler
 						{
 							if (Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progress_dialog1.Dispose();
+									return;
+								}
 							}
 							else
 							{
@@ -236,7 +263,16 @@ namespace CSV_Handler
 						{
 							if (Directory.Exists(__TargetList_[_1_ - 1]))
 							{
-								_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								try
+								{
+									_List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+								}
+								catch
+								{
+									label8.Text = "■Search error■";
+									progress_dialog1.Dispose();
+									return;
+								}
 							}
 							else
 							{
@@ -354,7 +390,7 @@ namespace CSV_Handler
 						__RawList_.Add("");
 					}
 					_Bool1_ = false;
-					if (__RawList_[__RawList_.Count - 1] == "") //ファイルの最後に改行コードがある場合、改行コードを消さずに後から付け直す
+					if (__RawList_.Count > 0 && __RawList_[__RawList_.Count - 1] == "") //ファイルの最後に改行コードがある場合、改行コードを消さずに後から付け直す
 					{
 						__RawList_.RemoveAt(__RawList_.Count - 1);
 						_Bool1_ = true;
@@ -408,7 +444,7 @@ namespace CSV_Handler
 					}
 					else if (File.Exists(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1]))))
 					{
-						if (_After_ == File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
+						if (_After_ == File.ReadAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])), Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
 						{
 							_Skip_ += 1;
 						}

@@ -89,7 +89,16 @@ namespace CSV_Handler
                         {
                             if (Directory.Exists(__TargetList_[_1_ - 1]))
                             {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try
+                                {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                }
+                                catch
+                                {
+                                    label8.Text = "■Search error■";
+                                    d.Dispose();
+                                    return;
+                                }
                             }
                             else if (File.Exists(__TargetList_[_1_ - 1]))
                             {
@@ -129,7 +138,16 @@ namespace CSV_Handler
                         {
                             if (Directory.Exists(__TargetList_[_1_ - 1]))
                             {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try
+                                {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                }
+                                catch
+                                {
+                                    label8.Text = "■Search error■";
+                                    d.Dispose();
+                                    return;
+                                }
                             }
                             else if (File.Exists(__TargetList_[_1_ - 1]))
                             {
@@ -169,7 +187,16 @@ namespace CSV_Handler
                         {
                             if (Directory.Exists(__TargetList_[_1_ - 1]))
                             {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try
+                                {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                }
+                                catch
+                                {
+                                    label8.Text = "■Search error■";
+                                    d.Dispose();
+                                    return;
+                                }
                             }
                             else if (File.Exists(__TargetList_[_1_ - 1]))
                             {
@@ -227,7 +254,16 @@ namespace CSV_Handler
                         {
                             if (Directory.Exists(__TargetList_[_1_ - 1]))
                             {
-                                _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                try
+                                {
+                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
+                                }
+                                catch
+                                {
+                                    label8.Text = "■Search error■";
+                                    d.Dispose();
+                                    return;
+                                }
                             }
                             else if (File.Exists(__TargetList_[_1_ - 1]))
                             {
@@ -358,7 +394,7 @@ namespace CSV_Handler
                             __NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 2]);
                             __RawList_.RemoveAt(__RawList_.Count - 2);
                         }
-                        if (__RawList_.Count <= 1) { _Skip_++; continue; }
+                        if (__RawList_.Count <= 1) { _Skip_++; goto Progress; }
                     }
                     else
                     {
@@ -368,7 +404,7 @@ namespace CSV_Handler
                             __NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 1]);
                             __RawList_.RemoveAt(__RawList_.Count - 1);
                         }
-                        if (__RawList_.Count == 0) { _Skip_++; continue; }
+                        if (__RawList_.Count == 0) { _Skip_++; goto Progress; }
                     }
                     __NotCompareBottomList_.Reverse();
                     _Bool1_ = false;
@@ -418,7 +454,7 @@ namespace CSV_Handler
                         if (_21_ > _01_) //指定列で最大列数を超えていたらスキップ
                         {
                             _Skip_++;
-                            continue;
+                            goto Progress;
                         }
                         #region Mode毎の配列削除
                         for (_11_ = 1; _11_ <= __JaggedSt_.Length; _11_++)
@@ -515,7 +551,7 @@ namespace CSV_Handler
                     {
                         if (File.Exists(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1]))))
                         {
-                            if (_After_ == File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
+                            if (_After_ == File.ReadAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])), Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
                             {
                                 _Skip_++;
                             }
@@ -548,6 +584,7 @@ namespace CSV_Handler
                 {
                     _Fail_++;
                 }
+                Progress:
                 #region 進捗状況
                 d.Value++;
                 if (d.Value == d.Maximum)

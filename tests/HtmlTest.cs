@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -39,8 +40,9 @@ namespace CSV_Handler.Tests
 				+ "thead to the top\tTrue\r\ntfoot to the bottom\tTrue\r\nCut top rows\t1\r\nCut bottom rows\t1\r\nCut left columns\t1\r\nCut right columns\t1\r\n"
 				+ "Delete blank rows\tFalse\r\nBlank row\t<tr class=\"blank\">\r\nInsert to blank rows\t-\r\n"
 				+ "TableTopLeft\t<th class=\"tl\">\r\nTableTop\t<th class=\"t\">\r\nTableTopRight\t<th class=\"tr\">\r\nTableLeft\t<td class=\"l\">\r\nTableRight\t<td class=\"r\">\r\n"
-				+ "TableBottomLeft\t<td class=\"bl\">\r\nTableBottom\t<td class=\"b\">\r\nTableBottomRight\t<td class=\"br\">\r\nTableOther\t<td>\r\n");
-			string p = Write("c.csv", "cut,me,,,\r\nx,h1,h2,h3,y\r\nx,a,b,c,y\r\nx,,,,y\r\nx,d,e,f,y\r\nx,g,h,i,y\r\ncut,me,,,\r\n");
+				+ "TableBottomLeft\t<td class=\"bl\">\r\nTableBottom\t<td class=\"b\">\r\nTableBottomRight\t<td class=\"br\">\r\nTableOther\t<td>\r\n"
+				+ "[Replace Value (Whole match)]\r\nwhole cells:\r\na\tA\r\nd\tD\r\n");
+			string p = Write("c.csv", "cut,me,,,\r\nx,h1,h2,h3,y\r\nx,a,b,c,y\r\nx,,,,y\r\n\r\nx,d,e,f,y\r\nx,g,h,i,y\r\ncut,me,,,\r\n");
 			try
 			{
 				using (Form1 f = Open())
@@ -49,9 +51,10 @@ namespace CSV_Handler.Tests
 					f.ProjectComboBox.SelectedItem = "Cut";
 					Run(f, f.ModeRadioButton1, p);
 					Assert.AreEqual("<table id=\"t\">\r\n\t<caption>Cut</caption>\r\n\t<thead>\r\n\t\t<tr>\r\n\t\t\t<th class=\"tl\">h1</>\r\n\t\t\t<th class=\"t\">h2</>\r\n\t\t\t<th class=\"tr\">h3</>\r\n\t\t</tr>\r\n\t</thead>"
-						+ "\r\n\t\t<tr>\r\n\t\t\t<td class=\"l\">a</>\r\n\t\t\t<td>b</>\r\n\t\t\t<td class=\"r\">c</>\r\n\t\t</tr>"
+						+ "\r\n\t\t<tr>\r\n\t\t\t<td class=\"l\">A</>\r\n\t\t\t<td>b</>\r\n\t\t\t<td class=\"r\">c</>\r\n\t\t</tr>"
 						+ "\r\n\t\t<tr class=\"blank\">\r\n\t\t\t<td class=\"l\">-</>\r\n\t\t\t<td></>\r\n\t\t\t<td class=\"r\"></>\r\n\t\t</tr>"
-						+ "\r\n\t\t<tr>\r\n\t\t\t<td class=\"l\">d</>\r\n\t\t\t<td>e</>\r\n\t\t\t<td class=\"r\">f</>\r\n\t\t</tr>"
+						+ "\r\n\t\t<tr class=\"blank\">\r\n\t\t\t<td class=\"l\">-</>\r\n\t\t\t<td></>\r\n\t\t\t<td class=\"r\"></>\r\n\t\t</tr>"
+						+ "\r\n\t\t<tr>\r\n\t\t\t<td class=\"l\">D</>\r\n\t\t\t<td>e</>\r\n\t\t\t<td class=\"r\">f</>\r\n\t\t</tr>"
 						+ "\r\n\t<tfoot>\r\n\t\t<tr>\r\n\t\t\t<td class=\"bl\">g</>\r\n\t\t\t<td class=\"b\">h</>\r\n\t\t\t<td class=\"br\">i</>\r\n\t\t</tr>\r\n\t</tfoot>\r\n</table>\r\n", Read("c.html"));
 				}
 			}
@@ -78,8 +81,11 @@ namespace CSV_Handler.Tests
 				Assert.AreEqual(Table("y"), Read("out/b.htm"));
 				f.Save1RadioButton1.Checked = true;
 				f.PatternTextBox.Text = "*.csv";
+				// The last file is a link to a file that is gone: it fails, and the clipboard still gets the others.
+				Process.Start("ln", "-s \"" + Path.Combine(Dir, "gone.csv") + "\" \"" + Path.Combine(Dir, "c.csv") + "\"").WaitForExit();
 				Run(f, f.ModeRadioButton1, Dir);
 				Assert.AreEqual(Table("x") + Table("y"), Clipboard.GetText());
+				Assert.AreEqual("1", f.FailLabelB.Text);
 			}
 		}
 
@@ -87,12 +93,15 @@ namespace CSV_Handler.Tests
 		public void ProjectsAreScannedChosenReadAgainWhenEditedAndOneThatCannotBeReadStopsStart()
 		{
 			string project = Beside("Projects", "Later.utf8");
+			string deep = Beside("Projects", "sub", "Deep.utf8");
 			string p = Write("p.csv", "x");
 			try
 			{
 				using (Form1 f = Open())
 				{
 					File.WriteAllText(project, "<caption>\t<caption>Later\r\n");
+					Directory.CreateDirectory(Path.GetDirectoryName(deep));
+					File.WriteAllText(deep, "<caption>\t<caption>Deep\r\n");
 					Assert.IsFalse(f.ProjectComboBox.Items.Contains("Later"));
 					f.ScanButton.PerformClick();
 					Assert.AreEqual("Sample", f.ProjectComboBox.SelectedItem);
@@ -104,6 +113,10 @@ namespace CSV_Handler.Tests
 					WaitFor(() => f.ReloadLabel1.BackColor != before);
 					Run(f, f.ModeRadioButton1, p);
 					StringAssert.Contains("<caption>Edited</caption>", Read("p.html"));
+					// A project in a folder under Projects is listed with that folder, and read from it.
+					f.ProjectComboBox.SelectedItem = Path.Combine("sub", "Deep");
+					Run(f, f.ModeRadioButton1, p);
+					StringAssert.Contains("<caption>Deep</caption>", Read("p.html"));
 					File.Delete(project);
 					f.ProjectComboBox.SelectedItem = "Sample";
 					f.ProjectComboBox.SelectedItem = "Later";
@@ -114,6 +127,7 @@ namespace CSV_Handler.Tests
 			finally
 			{
 				File.Delete(project);
+				Directory.Delete(Path.GetDirectoryName(deep), true);
 			}
 		}
 	}

@@ -163,6 +163,16 @@ namespace CSV_Handler.Tests
 				Run(f, f.ModeRadioButton4, p);
 				Assert.AreEqual("a,\r\nb,c\r\n", Read("out/new/c.csv"));
 				Assert.AreEqual("a\r\nb,c\r\n", Read("in/c.csv"));
+				// A file of the same name already there is compared with the result, not the source, in modes 2 to 4.
+				string q = Write("in/d.csv", "a,\r\nb,c\r\n");
+				foreach (RadioButton mode in new[] { f.ModeRadioButton2, f.ModeRadioButton3, f.ModeRadioButton4 })
+				{
+					Write("out/new/d.csv", "old");
+					Run(f, mode, q);
+					Assert.AreEqual("a,\r\nb,c\r\n", Read("out/new/d.csv"));
+				}
+				Run(f, f.ModeRadioButton4, q);
+				Assert.AreEqual("1", f.SkipLabelB.Text);
 			}
 		}
 

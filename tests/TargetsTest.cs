@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -125,6 +126,38 @@ namespace CSV_Handler.Tests
 				Assert.AreEqual("■Invalid pattern■", Pick(f, 5, FullPath, "("));
 				Assert.AreEqual("■File not found■", Pick(f, 5, FileName, "data\\d"));
 				Assert.AreEqual("■File not found■", Pick(f, 1, FileName, "*.xls"));
+			}
+		}
+
+		[Test]
+		public void AFolderThatCannotBeSearchedIsReportedByEveryModeAndKindOfPattern()
+		{
+			// A subfolder whose path is longer than the system allows can't be searched, as one without read access can't (tests run as root).
+			Write("a.csv", "a");
+			string name = new string('d', 250), deep = name;
+			for (int i = 2; i <= 17; i++)
+			{
+				deep += "/" + name;
+			}
+			Process.Start(new ProcessStartInfo("mkdir", "-p " + deep) { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
+			try
+			{
+				using (Form1 f = Open())
+				{
+					foreach (RadioButton mode in new[] { f.ModeRadioButton1, f.ModeRadioButton2, f.ModeRadioButton3, f.ModeRadioButton4 })
+					{
+						for (int kind = 1; kind <= 5; kind++)
+						{
+							f.FileComboBox1.SelectedIndex = kind - 1;
+							Run(f, mode, Dir);
+							Assert.AreEqual("■Search error■", f.label8.Text);
+						}
+					}
+				}
+			}
+			finally
+			{
+				Process.Start("rm", "-rf \"" + Path.Combine(Dir, name) + "\"").WaitForExit();
 			}
 		}
 

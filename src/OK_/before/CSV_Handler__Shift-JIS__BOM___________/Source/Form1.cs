@@ -55,7 +55,7 @@ namespace CSV_Handler
 					{
 						__ReplaceTagValueWholeList1_.Add( Regex.Match(_st2_, "^[^\t\r\n]+?(?=\t)", RegexOptions.Multiline).Value );
 						__ReplaceTagValueWholeList2_.Add( Regex.Match(_st2_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value );
-						regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+						regexpattern1 = new Regex(@"^[^\t\r\n]+\t.*?$", RegexOptions.Multiline);
 						_st2_ = regexpattern1.Replace(_st2_, "", 1);
 					}
 				}
@@ -70,7 +70,7 @@ namespace CSV_Handler
 					{
 						__ReplaceTagPartialList1_.Add( Regex.Match(_st2_, "^[^\t\r\n]+?(?=\t)", RegexOptions.Multiline).Value );
 						__ReplaceTagPartialList2_.Add( Regex.Match(_st2_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value );
-						regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+						regexpattern1 = new Regex(@"^[^\t\r\n]+\t.*?$", RegexOptions.Multiline);
 						_st2_ = regexpattern1.Replace(_st2_, "", 1);
 					}
 				}
@@ -85,7 +85,7 @@ namespace CSV_Handler
 					{
 						__ReplaceValueRegexList1_.Add( Regex.Match(_st2_, "^[^\t\r\n]+?(?=\t)", RegexOptions.Multiline).Value );
 						__ReplaceValueRegexList2_.Add( Regex.Match(_st2_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value );
-						regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+						regexpattern1 = new Regex(@"^[^\t\r\n]+\t.*?$", RegexOptions.Multiline);
 						_st2_ = regexpattern1.Replace(_st2_, "", 1);
 					}
 				}
@@ -100,7 +100,7 @@ namespace CSV_Handler
 					{
 						__ReplaceValueWholeList1_.Add( Regex.Match(_st2_, "^[^\t\r\n]+?(?=\t)", RegexOptions.Multiline).Value );
 						__ReplaceValueWholeList2_.Add( Regex.Match(_st2_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value );
-						regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+						regexpattern1 = new Regex(@"^[^\t\r\n]+\t.*?$", RegexOptions.Multiline);
 						_st2_ = regexpattern1.Replace(_st2_, "", 1);
 					}
 				}
@@ -115,7 +115,7 @@ namespace CSV_Handler
 					{
 						__ReplaceValuePartialList1_.Add( Regex.Match(_st2_, "^[^\t\r\n]+?(?=\t)", RegexOptions.Multiline).Value );
 						__ReplaceValuePartialList2_.Add( Regex.Match(_st2_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]*?(?=(\r|\n|$))", RegexOptions.Multiline).Value );
-						regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+						regexpattern1 = new Regex(@"^[^\t\r\n]+\t.*?$", RegexOptions.Multiline);
 						_st2_ = regexpattern1.Replace(_st2_, "", 1);
 					}
 				}

@@ -194,7 +194,7 @@ namespace CSV_Handler {
 			__ProjectFileNames_ = Directory.GetFiles("Projects" + Path.DirectorySeparatorChar, "*.utf8", SearchOption.AllDirectories);
 			_1_ = 1;
 			while (_1_ <= __ProjectFileNames_.Length) {
-				__ProjectFileNames_[_1_ - 1] = Path.GetFileNameWithoutExtension(__ProjectFileNames_[_1_ - 1]);
+				__ProjectFileNames_[_1_ - 1] = Path.ChangeExtension(__ProjectFileNames_[_1_ - 1], null).Substring(("Projects" + Path.DirectorySeparatorChar).Length);
 				ProjectComboBox.Items.Add(__ProjectFileNames_[_1_ - 1]);
 				_1_++;
 			}
