@@ -1,673 +1,424 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Collections.Generic;
+using System.Threading;
+using Microsoft.VisualBasic;
+using System.Media;
+
 namespace CSV_Handler
 {
-    using System;
-    using System.Collections.Generic;
-    using System.IO;
-    using System.Text.RegularExpressions;
-    using System.Windows.Forms;
-    using System.Linq;
-    using System.Drawing;
-    using System.Media;
-    using System.Text;
-    using Microsoft.VisualBasic.FileIO;
-
     public partial class Form1 : Form
     {
-        public void Start2()
+        Regex regexpattern1;
+        private const int IndexOffset = -1;
+
+        private Random RAN = new Random();
+        char[] InvalidFileNameChars = Path.GetInvalidFileNameChars();
+        public SoundPlayer soundplayer;
+
+        public static AutoResetEvent autoEvent = null;
+
+        public static string __Language_;
+        private static string __LanguageAllText_;
+        private static string __LanguageMode1_Save2RadioButton1_;
+        private static string __LanguageMode2_3_4_Save2RadioButton1_;
+        private static string __Sound1_;
+
+        private static string __EncodingAllText_;
+        private static string __DelimiterAllText_;
+        private static string __ExcludeExtensionsAllText_;
+        private static string __ExcludeFilesAllText_;
+        private static string __FormClosingAllText_;
+
+        List<int> __EncodingList_ = new List<int>();
+        List<string> __DelimiterList_ = new List<string>();
+        List<string> __ExcludeExtensionsList_ = new List<string>();
+        List<string> __ExcludeFilesList_ = new List<string>();
+
+        List<string> __FileList_ = new List<string>();
+        List<string> __TargetList_ = new List<string>();
+        string[] __ProjectFileNames_;
+
+        private static string __ProjectAllText_;
+        private static string __CurrentProject_;
+
+        private static string __TableTopLeft_;
+        private static string __TableTop_;
+        private static string __TableLeft_;
+        private static string __TableTopRight_;
+        private static string __TableRight_;
+        private static string __TableBottomLeft_;
+        private static string __TableBottomRight_;
+        private static string __TableBottom_;
+        private static string __TableOther_;
+
+        private static string __Substitute_;
+
+        private static bool __DeleteBlankRows_;
+        private static string __BlankRow_;
+
+        private static string __InsertToBlankRows_;
+
+        private static int __CutTopRows_;
+        private static int __CutBottomRows_;
+
+        private static int __CutLeftColumns_;
+        private static int __CutRightColumns_;
+
+        private static string __Delimiter_;
+        private static string __Newline_;
+
+        private static string __table_;
+        private static string __caption_;
+        private static string __thead_;
+        private static string __tfoot_;
+        private static bool __theadBool_;
+        private static bool __tfootBool_;
+
+        List<string> _List0_ = new List<string>();
+
+        List<string> __ReplaceTagValueWholeList1_ = new List<string>();
+        List<string> __ReplaceTagValueWholeList2_ = new List<string>();
+        List<string> __ReplaceTagPartialList1_ = new List<string>();
+        List<string> __ReplaceTagPartialList2_ = new List<string>();
+        List<string> __ReplaceValueRegexList1_ = new List<string>();
+        List<string> __ReplaceValueRegexList2_ = new List<string>();
+        List<string> __ReplaceValueWholeList1_ = new List<string>();
+        List<string> __ReplaceValueWholeList2_ = new List<string>();
+        List<string> __ReplaceValuePartialList1_ = new List<string>();
+        List<string> __ReplaceValuePartialList2_ = new List<string>();
+
+        List<string> __RawList_ = new List<string>();
+
+        List<string> __NotCompareTopList_ = new List<string>();
+        List<string> __NotCompareBottomList_ = new List<string>();
+
+        List<int> __rowspanList1_ = new List<int>();
+        List<int> __rowspanList2_ = new List<int>();
+
+        List<int> __DeleteList_ = new List<int>();
+
+        HashSet<string> _HashSet_ = new HashSet<string>();
+        List<decimal> __DecimalList_ = new List<decimal>();
+
+        List<string> __StList1_ = new List<string>();
+        List<string> __StList2_ = new List<string>();
+
+        List<int> __IndexList1_ = new List<int>();
+        List<int> __IndexList2_ = new List<int>();
+        List<int> __IndexList_ = new List<int>();
+        List<int> __SkipIndexList_ = new List<int>();
+
+        string[][] __JaggedSt_;
+        private static int _MaxCols_;
+
+        string[] __StArray_;
+
+        private static int _0_;
+        private static int _1_;
+        private static int _2_;
+        private static int _11_;
+        private static int _12_;
+        private static int _21_;
+        private static int _01_;
+
+        private static int _Success_;
+        private static int _Fail_;
+        private static int _Skip_;
+
+        private static string _st1_;
+        private static string _st2_;
+        private static string _st01_;
+        private static string _st02_;
+        private static string _st03_;
+        private static string _st100_;
+        private static string _After_;
+
+        private static bool _Bool0_;
+        private static bool _Bool1_;
+        private bool _Starting_ = true;
+        private bool __TargetComboBoxTextIsFile_;
+
+        private IContainer components;
+
+
+        public Form1()
         {
-            TopMost = false;
-            SuccessLabelA.Text = "";
-            SuccessLabelB.Text = "";
-            FailLabelA.Text = "";
-            FailLabelB.Text = "";
-            SkipLabelA.Text = "";
-            SkipLabelB.Text = "";
-            label8.Text = "";
-            _Success_ = 0;
-            _Fail_ = 0;
-            _Skip_ = 0;
-            __FileList_.Clear();
-            if (Path.IsPathRooted(TargetComboBox.Text))
+            InitializeComponent();
+        }
+
+        public void Form1_Load(object sender, EventArgs e)
+        {
+            FileSystemWatcher1.Path = Application.StartupPath;
+            FileSystemWatcher2.Path = Path.Combine(Application.StartupPath, "Projects");
+            FileSystemWatcher3.Path = Application.StartupPath;
+            Directory.SetCurrentDirectory(Application.StartupPath);
+
+            ReadConfig();
+            if (__FormClosingAllText_ == "")
             {
-                __TargetList_.Clear();
-                __TargetList_.Add(TargetComboBox.Text);
+                Close();
             }
-            ProgressDialog d = new ProgressDialog();
-            d.Minimum = 0;
-            d.Maximum = 0;
-            d.Value = 0;
-            d.Title = "Searching";
-            d.Show(this);
-            for (_1_ = 1; _1_ <= __TargetList_.Count; _1_++)
+            else
             {
-                _List0_.Clear();
-                switch (FileComboBox1.SelectedIndex + 1)
+                ReadConfig2();
+                if (__FormClosingAllText_ == "")
                 {
-                    case 1:
-                        #region
-                        if (__TargetList_.Count == 1 && File.Exists(__TargetList_[_1_ - 1]))
-                        {
-                            _List0_.Add(__TargetList_[_1_ - 1]);
-                        }
-                        else
-                        {
-                            if (PatternTextBox.Text == "")
-                            {
-                                _st1_ = "*";
-                            }
-                            else
-                            {
-                                _st1_ = PatternTextBox.Text;
-                            }
-                            if (Directory.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                try
-                                {
-                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], _st1_, System.IO.SearchOption.AllDirectories));
-                                }
-                                catch
-                                {
-                                    label8.Text = "■Search error■";
-                                    d.Dispose();
-                                    return;
-                                }
-                            }
-                            else if (File.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                _List0_.Add(__TargetList_[_1_ - 1]);
-                            }
-                        }
-                        break;
-                        #endregion
-                    case 2:
-                        #region
-                        if (__TargetList_.Count == 1 && File.Exists(__TargetList_[_1_ - 1]))
-                        {
-                            _List0_.Add(__TargetList_[_1_ - 1]);
-                        }
-                        else
-                        {
-                            if (Directory.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                try
-                                {
-                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
-                                }
-                                catch
-                                {
-                                    label8.Text = "■Search error■";
-                                    d.Dispose();
-                                    return;
-                                }
-                            }
-                            else if (File.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                _List0_.Add(__TargetList_[_1_ - 1]);
-                            }
-                            switch (FileComboBox2.SelectedIndex + 1)
-                            {
-                                case 1:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        if (_List0_[_2_ - 1].IndexOf(PatternTextBox.Text, StringComparison.OrdinalIgnoreCase) == -1)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                                case 2:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        if (Path.GetFileName(_List0_[_2_ - 1]).IndexOf(PatternTextBox.Text, StringComparison.OrdinalIgnoreCase) == -1)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                            }
-                        }
-                        break;
-                        #endregion
-                    case 3:
-                        #region
-                        if (__TargetList_.Count == 1 && File.Exists(__TargetList_[_1_ - 1]))
-                        {
-                            _List0_.Add(__TargetList_[_1_ - 1]);
-                        }
-                        else
-                        {
-                            if (Directory.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                try
-                                {
-                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
-                                }
-                                catch
-                                {
-                                    label8.Text = "■Search error■";
-                                    d.Dispose();
-                                    return;
-                                }
-                            }
-                            else if (File.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                _List0_.Add(__TargetList_[_1_ - 1]);
-                            }
-                            switch (FileComboBox2.SelectedIndex + 1)
-                            {
-                                case 1:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        if (_List0_[_2_ - 1].Equals(PatternTextBox.Text, StringComparison.OrdinalIgnoreCase) == false)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                                case 2:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        if (Path.GetFileName(_List0_[_2_ - 1]).Equals(PatternTextBox.Text, StringComparison.OrdinalIgnoreCase) == false)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                            }
-                        }
-                        break;
-                        #endregion
-                    case 4:
-                        #region
-                        if (__TargetList_.Count == 1 && File.Exists(__TargetList_[_1_ - 1]))
-                        {
-                            _List0_.Add(__TargetList_[_1_ - 1]);
-                        }
-                        else
-                        {
-                            if (Directory.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                try
-                                {
-                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
-                                }
-                                catch
-                                {
-                                    label8.Text = "■Search error■";
-                                    d.Dispose();
-                                    return;
-                                }
-                            }
-                            else if (File.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                _List0_.Add(__TargetList_[_1_ - 1]);
-                            }
-                            switch (FileComboBox2.SelectedIndex + 1)
-                            {
-                                case 1:
-                                    try
-                                    {
-                                        for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                        {
-                                            if (Regex.IsMatch(_List0_[_2_ - 1], PatternTextBox.Text, RegexOptions.IgnoreCase) == false)
-                                            {
-                                                _List0_.RemoveAt(_2_ - 1); _2_--;
-                                            }
-                                        }
-                                    }
-                                    catch
-                                    {
-                                        label8.Text = "■Invalid pattern■";
-                                        d.Dispose();
-                                        return;
-                                    }
-                                    break;
-                                case 2:
-                                    try
-                                    {
-                                        for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                        {
-                                            if (Regex.IsMatch(Path.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase) == false)
-                                            {
-                                                _List0_.RemoveAt(_2_ - 1); _2_--;
-                                            }
-                                        }
-                                    }
-                                    catch
-                                    {
-                                        label8.Text = "■Invalid pattern■";
-                                        d.Dispose();
-                                        return;
-                                    }
-                                    break;
-                            }
-                        }
-                        break;
-                        #endregion
-                    case 5:
-                        #region
-                        if (__TargetList_.Count == 1 && File.Exists(__TargetList_[_1_ - 1]))
-                        {
-                            _List0_.Add(__TargetList_[_1_ - 1]);
-                        }
-                        else
-                        {
-                            if (Directory.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                try
-                                {
-                                    _List0_.AddRange(Directory.GetFiles(__TargetList_[_1_ - 1], "*", System.IO.SearchOption.AllDirectories));
-                                }
-                                catch
-                                {
-                                    label8.Text = "■Search error■";
-                                    d.Dispose();
-                                    return;
-                                }
-                            }
-                            else if (File.Exists(__TargetList_[_1_ - 1]))
-                            {
-                                _List0_.Add(__TargetList_[_1_ - 1]);
-                            }
-                            switch (FileComboBox2.SelectedIndex + 1)
-                            {
-                                case 1:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        try
-                                        {
-                                            _st1_ = Regex.Match(_List0_[_2_ - 1], PatternTextBox.Text, RegexOptions.IgnoreCase).Value;
-                                        }
-                                        catch
-                                        {
-                                            label8.Text = "■Invalid pattern■";
-                                            d.Dispose();
-                                            return;
-                                        }
-                                        if (_List0_[_2_ - 1] != _st1_)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                                case 2:
-                                    for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
-                                    {
-                                        try
-                                        {
-                                            _st1_ = Regex.Match(Path.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase).Value;
-                                        }
-                                        catch
-                                        {
-                                            label8.Text = "■Invalid pattern■";
-                                            d.Dispose();
-                                            return;
-                                        }
-                                        if (Path.GetFileName(_List0_[_2_ - 1]) != _st1_)
-                                        {
-                                            _List0_.RemoveAt(_2_ - 1); _2_--;
-                                        }
-                                    }
-                                    break;
-                            }
-                        }
-                        break;
-                        #endregion
-                }
-                Pause();
-                if (d.Canceled == true)
-                {
-                    d.Dispose();
-                    return;
-                }
-                __FileList_.AddRange(_List0_);
-            }
-            if (__FileList_.Count == 0)
-            {
-                label8.Text = "■File not found■";
-                d.Dispose();
-                return;
-            }
-            __FileList_.Sort(
-                delegate (string a, string b)
-                {
-                    return new StringNum(a).CompareTo(new StringNum(b));
-                }
-            );
-            #region 対象ファイルリストから除外対象を削除する
-            _st1_ = "";
-            for (_0_ = 1; _0_ <= __ExcludeExtensionsList_.Count; _0_++)
-            {
-                for (_1_ = 1; _1_ <= __FileList_.Count; _1_++)
-                {
-                    if (string.Equals(__ExcludeExtensionsList_[_0_ - 1], Path.GetExtension(__FileList_[_1_ - 1]).TrimStart(new char[] { '.' }), StringComparison.OrdinalIgnoreCase)) { __FileList_.RemoveAt(_1_ - 1); _1_--; }
-                }
-            }
-            for (_0_ = 1; _0_ <= __ExcludeFilesList_.Count; _0_++)
-            {
-                for (_1_ = 1; _1_ <= __FileList_.Count; _1_++)
-                {
-                    if (string.Equals(__ExcludeFilesList_[_0_ - 1], Path.GetFileName(__FileList_[_1_ - 1]), StringComparison.OrdinalIgnoreCase)) { __FileList_.RemoveAt(_1_ - 1); _1_--; }
-                }
-            }
-            #endregion
-            SkipLabelA.ForeColor = Color.Black;
-            SkipLabelB.ForeColor = Color.Black;
-            SkipLabelA.Text = "";
-            SkipLabelB.Text = "";
-            d.Minimum = 0;
-            d.Maximum = __FileList_.Count;
-            d.Value = 0;
-            d.Title = "0 / " + Convert.ToString(__FileList_.Count);
-            SkipLabelA.Update();
-            SkipLabelB.Update();
-            _After_ = "";
-            if (Save1RadioButton1.Checked == true)
-            {
-                Clipboard.Clear();
-            }
-            #region 対象ファイル開きループ
-            for (_1_ = 1; _1_ <= __FileList_.Count; _1_++)
-            {
-                try
-                {
-                    __RawList_ = File.ReadAllLines(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])).ToList();
-                    _Bool0_ = false;
-                    if (Regex.IsMatch(File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])), __Newline_ + "$", RegexOptions.Singleline))
-                    {
-                        __RawList_.Add("");
-                        _Bool0_ = true;
-                    }
-                    __NotCompareTopList_.Clear();
-                    __NotCompareBottomList_.Clear();
-                    for (_0_ = 1; _0_ <= NotCompareNumericUpDown1.Value; _0_++)
-                    {
-                        if (__RawList_.Count == 0) { break; }
-                        __NotCompareTopList_.Add(__RawList_[0]);
-                        __RawList_.RemoveAt(0);
-                    }
-                    if (_Bool0_ == true)
-                    {
-                        for (_0_ = 1; _0_ <= NotCompareNumericUpDown2.Value; _0_++)
-                        {
-                            if (__RawList_.Count <= 1) { break; }
-                            __NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 2]);
-                            __RawList_.RemoveAt(__RawList_.Count - 2);
-                        }
-                        if (__RawList_.Count <= 1) { _Skip_++; goto Progress; }
-                    }
-                    else
-                    {
-                        for (_0_ = 1; _0_ <= NotCompareNumericUpDown2.Value; _0_++)
-                        {
-                            if (__RawList_.Count == 0) { break; }
-                            __NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 1]);
-                            __RawList_.RemoveAt(__RawList_.Count - 1);
-                        }
-                        if (__RawList_.Count == 0) { _Skip_++; goto Progress; }
-                    }
-                    __NotCompareBottomList_.Reverse();
-                    _Bool1_ = false;
-                    if (__RawList_[__RawList_.Count - 1] == "")
-                    {
-                        __RawList_.RemoveAt(__RawList_.Count - 1);
-                        _Bool1_ = true;
-                    }
-                    if (CompareRadioButton1.Checked == true)
-                    {
-                        #region Compare
-                        if (CaseCheckBox.Checked == true)
-                        {
-                            _HashSet_.Clear();
-                            _HashSet_.UnionWith(__RawList_);
-                            _After_ = string.Join(__Newline_, _HashSet_) + __Newline_;
-                        }
-                        else
-                        {
-                            for (_11_ = 1; _11_ <= __RawList_.Count; _11_++)
-                            {
-                                for (_0_ = _11_ + 1; _0_ <= __RawList_.Count; _0_++)
-                                {
-                                    if (string.Equals(__RawList_[_11_ - 1], __RawList_[_0_ - 1], StringComparison.OrdinalIgnoreCase)) { __RawList_.RemoveAt(_0_ - 1); _0_--; }
-                                }
-                            }
-                            _After_ = "";
-                            for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
-                            {
-                                _After_ += __RawList_[_0_ - 1] + __Newline_;
-                            }
-                        }
-                        #endregion
-                    }
-                    #region Compare以外
-                    else
-                    {
-                        __DeleteList_.Clear();
-                        _21_ = Convert.ToInt32(ColumnNumericUpDown.Value);
-                        __JaggedSt_ = new string[__RawList_.Count][];
-                        _01_ = 0;
-                        for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
-                        {
-                            __JaggedSt_[_0_ - 1] = __RawList_[_0_ - 1].Split(new string[] { __Delimiter_ }, StringSplitOptions.None);
-                            if (_01_ < __JaggedSt_[_0_ - 1].Length) { _01_ = __JaggedSt_[_0_ - 1].Length; }
-                        }
-                        if (_21_ > _01_) //指定列で最大列数を超えていたらスキップ
-                        {
-                            _Skip_++;
-                            goto Progress;
-                        }
-                        #region Mode毎の配列削除
-                        for (_11_ = 1; _11_ <= __JaggedSt_.Length; _11_++)
-                        {
-                            if (__DeleteList_.IndexOf(_11_) <= -1)
-                            {
-                                if (_21_ > __JaggedSt_[_11_ - 1].Length)
-                                {
-                                    _st1_ = "";
-                                }
-                                else
-                                {
-                                    _st1_ = __JaggedSt_[_11_ - 1][_21_ - 1];
-                                }
-                                if (BlankCheckBox.Checked == true || _st1_ != "")
-                                {
-                                    for (_12_ = _11_ + 1; _12_ <= __JaggedSt_.Length; _12_++)
-                                    {
-                                        if (_21_ > __JaggedSt_[_12_ - 1].Length)
-                                        {
-                                            if (_st1_ == "")
-                                            {
-                                                __DeleteList_.Add(_12_);
-                                            }
-                                        }
-                                        else if (CaseCheckBox.Checked == true)
-                                        {
-                                            if (_st1_ == __JaggedSt_[_12_ - 1][_21_ - 1])
-                                            {
-                                                __DeleteList_.Add(_12_);
-                                            }
-                                        }
-                                        else if (string.Equals(_st1_, __JaggedSt_[_12_ - 1][_21_ - 1], StringComparison.OrdinalIgnoreCase))
-                                        {
-                                            __DeleteList_.Add(_12_);
-                                        }
-                                    }
-                                }
-                            }
-                        }
-                        #endregion
-                        #region 配列削除後、列配列を行配列に合体させる
-                        _After_ = "";
-                        for (_0_ = 1; _0_ <= __JaggedSt_.Length; _0_++)
-                        {
-                            if (__DeleteList_.IndexOf(_0_) <= -1)
-                            {
-                                _After_ += String.Join(__Delimiter_, __JaggedSt_[_0_ - 1]) + __Newline_;
-                            }
-                        }
-                        #endregion
-                    }
-                    #endregion
-                    #region
-                    if (__NotCompareTopList_.Count > 0)
-                    {
-                        _After_ = String.Join(__Newline_, __NotCompareTopList_) + __Newline_ + _After_;
-                    }
-                    if (__NotCompareBottomList_.Count > 0)
-                    {
-                        _After_ += String.Join(__Newline_, __NotCompareBottomList_) + __Newline_;
-                    }
-                    if (_Bool1_ == false)
-                    {
-                        _After_ = Regex.Match(_After_, "^.*(?=" + __Newline_ + "$)", RegexOptions.Singleline).Value;
-                    }
-                    #endregion
-                    #region 書き込み
-                    if (Save1RadioButton1.Checked == true)
-                    {
-                        if (Clipboard.GetText() == "")
-                        {
-                            Clipboard.SetText(_After_);
-                        }
-                        else
-                        {
-                            Clipboard.SetText(Clipboard.GetText() + __Newline_ + _After_);
-                        }
-                        _Success_++;
-                    }
-                    else if (Save2RadioButton1.Checked == true)
-                    {
-                        if (_After_ == File.ReadAllText(__FileList_[_1_ - 1], Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
-                        {
-                            _Skip_++;
-                        }
-                        else
-                        {
-                            File.WriteAllText(__FileList_[_1_ - 1], _After_, Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex]));
-                            _Success_++;
-                        }
-                    }
-                    else
-                    {
-                        if (File.Exists(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1]))))
-                        {
-                            if (_After_ == File.ReadAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])), Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])))
-                            {
-                                _Skip_++;
-                            }
-                            else
-                            {
-                                File.WriteAllText(Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])),
-                                    _After_,
-                                    Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])
-                                );
-                                _Success_++;
-                            }
-                        }
-                        else
-                        {
-                            if (Directory.Exists(SaveTextBox.Text) == false)
-                            {
-                                FileSystem.CreateDirectory(SaveTextBox.Text);
-                            }
-                            File.WriteAllText(
-                                    Path.Combine(SaveTextBox.Text, Path.GetFileName(__FileList_[_1_ - 1])),
-                                    _After_,
-                                    Encoding.GetEncoding(__EncodingList_[EncodingComboBox.SelectedIndex])
-                            );
-                            _Success_++;
-                        }
-                    }
-                    #endregion
-                }
-                catch
-                {
-                    _Fail_++;
-                }
-                Progress:
-                #region 進捗状況
-                d.Value++;
-                if (d.Value == d.Maximum)
-                {
-                    d.Maximum++; d.Value++; d.Value--; d.Maximum--;
+                    Close();
                 }
                 else
                 {
-                    d.Value++; d.Value--;
+                    ReadTarget();
+                    ReadProjectFiles();
+                    ReadProject();
+                    ProjectComboBox.SelectedIndexChanged += new EventHandler(ProjectComboBox_SelectedIndexChanged);
                 }
-                d.Title = Convert.ToString(d.Value) + " / " + Convert.ToString(d.Maximum);
-                #endregion
-                Pause();
-                if (d.Canceled == true)
+            }
+            StartButton.Focus();
+            FileSystemWatcher2.EnableRaisingEvents = true;
+
+            try
+            {
+                AutoStartCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^AutoStart\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+            }
+            catch { }
+        }
+
+        public void ReadConfig()
+        {
+            try
+            {
+                _st1_ = File.ReadAllText(@"ini.utf8");
+                __EncodingAllText_ = Regex.Match(_st1_, @"(?<=(^|\n)[[]Encoding[]]\r\n).+?\r\n(?=[[]Delimiter[]])", RegexOptions.Singleline).Value;
+                __DelimiterAllText_ = Regex.Match(_st1_, @"(?<=(^|\n)[[]Delimiter[]]\r\n).+?\r\n(?=[[]Extensions to exclude[]])", RegexOptions.Singleline).Value;
+                __ExcludeExtensionsAllText_ = Regex.Match(_st1_, @"(?<=(^|\n)[[]Extensions to exclude[]]\r\n).*?\r\n(?=[[]Files to exclude[]])", RegexOptions.Singleline).Value;
+                __ExcludeFilesAllText_ = Regex.Match(_st1_, @"(?<=(^|\n)[[]Files to exclude[]]\r\n).*?\r\n(?=[[]FormClosing[]])", RegexOptions.Singleline).Value;
+                __FormClosingAllText_ = Regex.Match(_st1_, @"(?<=(^|\n)[[]FormClosing[]]\r\n).+", RegexOptions.Singleline).Value;
+                if (!(Regex.IsMatch(_st1_, @"(?<=(^|\n)[[]Encoding[]]\r\n).+?\r\n(?=[[]Delimiter[]])", RegexOptions.Singleline)
+                    && Regex.IsMatch(_st1_, @"(?<=(^|\n)[[]Delimiter[]]\r\n).*?\r\n(?=[[]Extensions to exclude[]])", RegexOptions.Singleline)
+                    && Regex.IsMatch(_st1_, @"(?<=(^|\n)[[]Extensions to exclude[]]\r\n).*?\r\n(?=[[]Files to exclude[]])", RegexOptions.Singleline)
+                    && Regex.IsMatch(_st1_, @"(?<=(^|\n)[[]Files to exclude[]]\r\n).*?\r\n(?=[[]FormClosing[]])", RegexOptions.Singleline)
+                    && Regex.IsMatch(_st1_, @"(?<=(^|\n)[[]FormClosing[]]\r\n).+", RegexOptions.Singleline)))
                 {
-                    d.Dispose();
+                    __FormClosingAllText_ = "";
+                    MessageBox.Show("Error occurred while reading ini.utf8");
                     return;
                 }
-            }
-            #endregion
-            d.Dispose();
-            SuccessLabelA.ForeColor = Color.DodgerBlue;
-            SuccessLabelB.ForeColor = Color.DodgerBlue;
-            FailLabelA.ForeColor = Color.LightCoral;
-            FailLabelB.ForeColor = Color.LightCoral;
-            SkipLabelA.ForeColor = Color.MediumSeaGreen;
-            SkipLabelB.ForeColor = Color.MediumSeaGreen;
-            #region Success & Fail & Skip
-            if (_Success_ == 0)
-            {
-                SuccessLabelA.Text = "";
-                SuccessLabelB.Text = "";
-            }
-            else
-            {
-                SuccessLabelA.Text = "Success";
-                SuccessLabelB.Text = Convert.ToString(_Success_);
-            }
-            if (_Fail_ == 0)
-            {
-                FailLabelA.Text = "";
-                FailLabelB.Text = "";
-            }
-            else
-            {
-                FailLabelA.Text = "Failure";
-                FailLabelB.Text = Convert.ToString(_Fail_);
-            }
-            if (_Skip_ == 0)
-            {
-                SkipLabelA.Text = "";
-                SkipLabelB.Text = "";
-            }
-            else
-            {
-                SkipLabelA.Text = "Skip";
-                SkipLabelB.Text = Convert.ToString(_Skip_);
-            }
-            #endregion
-            if (TopCheckBox.Checked == true)
-            {
-                TopMost = true;
-            }
-            if (__TargetList_.Count == 1)
-            {
-                _HashSet_.Clear();
-                _HashSet_.Add(__TargetList_[0]);
-                for (_0_ = 1; _0_ <= TargetComboBox.Items.Count; _0_++)
+                try
                 {
-                    _HashSet_.Add(Convert.ToString(TargetComboBox.Items[_0_ - 1]));
+                    Left = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Left\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    Top = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Top\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
                 }
-                TargetComboBox.Items.Clear();
-                _List0_ = _HashSet_.ToList();
-                for (_0_ = 1; ; _0_++)
+                catch
                 {
-                    if (_HashSet_.Count < _0_ || _0_ > 30) { break; }
-                    TargetComboBox.Items.Add(_List0_[_0_ - 1]);
+                    Left = 0;
+                    Top = 0;
                 }
-            }
-            if (SoundCheckBox.Checked == true)
-            {
-                try { soundplayer.Play(); }
+                try
+                {
+                    TopCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^TopMost\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    DropCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^Drop\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    PatternTextBox.Text = Regex.Match(__FormClosingAllText_, @"(?<=^Pattern\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value;
+                    FileComboBox1.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^PatternA\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                    FileComboBox2.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^PatternB\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                    SoundCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^\t*Sound\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    BlankCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^\t*Blank\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                }
                 catch { }
+                try
+                {
+                    PatternTextBox.Text = Regex.Match(__FormClosingAllText_, @"(?<=^Pattern\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value;
+                    FileComboBox1.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^PatternA\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                    FileComboBox2.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^PatternB\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                }
+                catch
+                {
+                    FileComboBox1.SelectedIndex = 0;
+                    FileComboBox2.SelectedIndex = 0;
+                }
+                try
+                {
+                    if (Regex.Match(__FormClosingAllText_, @"(?<=^Save1\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value == "1")
+                    {
+                        Save1RadioButton1.Checked = true;
+                    }
+                    else
+                    {
+                        Save1RadioButton2.Checked = true;
+                    }
+                    if (Regex.Match(__FormClosingAllText_, @"(?<=^Save2\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value == "1")
+                    {
+                        Save2RadioButton1.Checked = true;
+                    }
+                    else
+                    {
+                        Save2RadioButton2.Checked = true;
+                    }
+                    SaveTextBox.Text = Regex.Match(__FormClosingAllText_, @"(?<=^Save\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value;
+                    ExtensionTextBox.Text = Regex.Match(__FormClosingAllText_, @"(?<=^Ext\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value;
+                }
+                catch
+                {
+                    Save1RadioButton1.Checked = true;
+                    Save2RadioButton1.Checked = true;
+                    ExtensionTextBox.Text = "html";
+                }
+                try
+                {
+                    _0_ = 1;
+                    while (Regex.IsMatch(__FormClosingAllText_, @"^t" + Convert.ToString(_0_) + @"\t.*", RegexOptions.Multiline))
+                    {
+                        TargetComboBox.Items.Add(Regex.Match(__FormClosingAllText_, @"(?<=^t" + Convert.ToString(_0_) + @"\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                        _0_++;
+                    }
+                }
+                catch { }
+                try
+                {
+                    _st1_ = __EncodingAllText_;
+                    while (Regex.IsMatch(_st1_, @"^.+?\t[^\t\r\n]", RegexOptions.Multiline))
+                    {
+                        EncodingComboBox.Items.Add(Regex.Match(_st1_, @"[^\t\r\n]+?\t", RegexOptions.Multiline).Value);
+                        __EncodingList_.Add(Convert.ToInt32(Regex.Match(_st1_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value));
+                        regexpattern1 = new Regex(@"^[^\t\r\n]+\t+.+?$", RegexOptions.Multiline);
+                        _st1_ = regexpattern1.Replace(_st1_, "", 1);
+                    }
+                    try
+                    {
+                        EncodingComboBox.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Encoding\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                    }
+                    catch
+                    {
+                        EncodingComboBox.SelectedIndex = 0;
+                    }
+                }
+                catch
+                {
+                    __FormClosingAllText_ = "";
+                    MessageBox.Show("Error occurred while reading ini.utf8" + "\r\n\r\n[Encoding]");
+                    return;
+                }
+                if (EncodingComboBox.Items.Count == 0)
+                {
+                    __FormClosingAllText_ = "";
+                    MessageBox.Show("Error occurred while reading ini.utf8" + "\r\n\r\n[Encoding]");
+                    return;
+                }
+                try
+                {
+                    _st1_ = __DelimiterAllText_;
+                    while (Regex.IsMatch(_st1_, @"^.+?\t[^\t\r\n]", RegexOptions.Multiline))
+                    {
+                        DelimiterComboBox.Items.Add(Regex.Match(_st1_, @"[^\t\r\n]+?\t", RegexOptions.Multiline).Value);
+                        __DelimiterList_.Add(Regex.Unescape(Regex.Match(_st1_, @"(?<=^[^\t\r\n]+?\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value));
+                        regexpattern1 = new Regex(@"^[^\t\r\n]+\t+.+?$", RegexOptions.Multiline);
+                        _st1_ = regexpattern1.Replace(_st1_, "", 1);
+                    }
+                    try
+                    {
+                        DelimiterComboBox.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Delimiter\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                    }
+                    catch
+                    {
+                        DelimiterComboBox.SelectedIndex = 0;
+                    }
+                }
+                catch
+                {
+                    __FormClosingAllText_ = "";
+                    MessageBox.Show("Error occurred while reading ini.utf8" + "\r\n\r\n[Delimiter]");
+                    return;
+                }
+                if (DelimiterComboBox.Items.Count == 0)
+                {
+                    __FormClosingAllText_ = "";
+                    MessageBox.Show("Error occurred while reading ini.utf8" + "\r\n\r\n[Delimiter]");
+                    return;
+                }
+                try
+                {
+                    NewlineComboBox.SelectedIndex = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Newline\t+)[^\t\r\n]+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value) + IndexOffset;
+                }
+                catch
+                {
+                    NewlineComboBox.SelectedIndex = 0;
+                }
+                try
+                {
+                    CaseCheckBox.Checked = Convert.ToBoolean(Regex.Match(__FormClosingAllText_, @"(?<=^Case\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    ColumnNumericUpDown.Value = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Column\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    NotCompareNumericUpDown1.Value = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^NotCompare1\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    NotCompareNumericUpDown2.Value = Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^NotCompare2\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value);
+                    switch (Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Compare\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value))
+                    {
+                        case 1:
+                            CompareRadioButton1.Checked = true;
+                            break;
+                        case 2:
+                            CompareRadioButton2.Checked = true;
+                            break;
+                    }
+                    switch (Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Mode\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value))
+                    {
+                        case 1:
+                            ModeRadioButton1.Checked = true;
+                            break;
+                        case 2:
+                            ModeRadioButton2.Checked = true;
+                            break;
+                        case 3:
+                            ModeRadioButton3.Checked = true;
+                            break;
+                        case 4:
+                            ModeRadioButton4.Checked = true;
+                            break;
+                    }
+                    switch (Convert.ToInt32(Regex.Match(__FormClosingAllText_, @"(?<=^Sort\t+)[^\t\r\n]*?(?=\t*(\t+//|\r|\n|$))", RegexOptions.Multiline).Value))
+                    {
+                        case 1:
+                            SortRadioButton1.Checked = true;
+                            break;
+                        case 2:
+                            SortRadioButton2.Checked = true;
+                            break;
+                        case 3:
+                            SortRadioButton3.Checked = true;
+                            break;
+                        case 4:
+                            SortRadioButton4.Checked = true;
+                            break;
+                    }
+                }
+                catch
+                {
+                    CompareRadioButton1.Checked = true;
+                    ModeRadioButton1.Checked = true;
+                    SortRadioButton1.Checked = true;
+                }
+                _st1_ = __ExcludeExtensionsAllText_;
+                while (Regex.IsMatch(_st1_, @"^[^\t\r\n]+(\t+//|\t|\r|\n|$)", RegexOptions.Multiline))
+                {
+                    __ExcludeExtensionsList_.Add(Regex.Match(_st1_, @"^.+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value);
+                    regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+                    _st1_ = regexpattern1.Replace(_st1_, "", 1);
+                }
+                _st1_ = __ExcludeFilesAllText_;
+                while (Regex.IsMatch(_st1_, @"^[^\t\r\n]+(\t+//|\t|\r|\n|$)", RegexOptions.Multiline))
+                {
+                    __ExcludeFilesList_.Add(Regex.Match(_st1_, @"^.+?(?=(\t+//|\t|\r|\n|$))", RegexOptions.Multiline).Value);
+                    regexpattern1 = new Regex(@"^.+?$", RegexOptions.Multiline);
+                    _st1_ = regexpattern1.Replace(_st1_, "", 1);
+                }
+            }
+            catch
+            {
+                __FormClosingAllText_ = "";
+                MessageBox.Show("Error occurred while reading ini.utf8");
+                return;
             }
         }
     }
