@@ -32,12 +32,12 @@ namespace CSV_Handler
                 __TargetList_.Clear();
                 __TargetList_.Add(TargetComboBox.Text);
             }
-            ProgressDialog d = new ProgressDialog();
-            d.Minimum = 0;
-            d.Maximum = 0;
-            d.Value = 0;
-            d.Title = "Searching";
-            d.Show(this);
+            ProgressDialog ProgressDialog1 = new ProgressDialog();
+            ProgressDialog1.Minimum = 0;
+            ProgressDialog1.Maximum = 0;
+            ProgressDialog1.Value = 0;
+            ProgressDialog1.Title = "Searching";
+            ProgressDialog1.Show(this);
             for (_1_ = 1; _1_ <= __TargetList_.Count; _1_++)
             {
                 _List0_.Clear();
@@ -68,7 +68,7 @@ namespace CSV_Handler
                                 catch
                                 {
                                     label8.Text = "■Search error■";
-                                    d.Dispose();
+                                    ProgressDialog1.Dispose();
                                     return;
                                 }
                             }
@@ -96,7 +96,7 @@ namespace CSV_Handler
                                 catch
                                 {
                                     label8.Text = "■Search error■";
-                                    d.Dispose();
+                                    ProgressDialog1.Dispose();
                                     return;
                                 }
                             }
@@ -145,7 +145,7 @@ namespace CSV_Handler
                                 catch
                                 {
                                     label8.Text = "■Search error■";
-                                    d.Dispose();
+                                    ProgressDialog1.Dispose();
                                     return;
                                 }
                             }
@@ -194,7 +194,7 @@ namespace CSV_Handler
                                 catch
                                 {
                                     label8.Text = "■Search error■";
-                                    d.Dispose();
+                                    ProgressDialog1.Dispose();
                                     return;
                                 }
                             }
@@ -218,7 +218,7 @@ namespace CSV_Handler
                                     catch
                                     {
                                         label8.Text = "■Invalid pattern■";
-                                        d.Dispose();
+                                        ProgressDialog1.Dispose();
                                         return;
                                     }
                                     break;
@@ -236,7 +236,7 @@ namespace CSV_Handler
                                     catch
                                     {
                                         label8.Text = "■Invalid pattern■";
-                                        d.Dispose();
+                                        ProgressDialog1.Dispose();
                                         return;
                                     }
                                     break;
@@ -261,7 +261,7 @@ namespace CSV_Handler
                                 catch
                                 {
                                     label8.Text = "■Search error■";
-                                    d.Dispose();
+                                    ProgressDialog1.Dispose();
                                     return;
                                 }
                             }
@@ -281,7 +281,7 @@ namespace CSV_Handler
                                         catch
                                         {
                                             label8.Text = "■Invalid pattern■";
-                                            d.Dispose();
+                                            ProgressDialog1.Dispose();
                                             return;
                                         }
                                         if (_List0_[_2_ - 1] != _st1_)
@@ -300,7 +300,7 @@ namespace CSV_Handler
                                         catch
                                         {
                                             label8.Text = "■Invalid pattern■";
-                                            d.Dispose();
+                                            ProgressDialog1.Dispose();
                                             return;
                                         }
                                         if (Path.GetFileName(_List0_[_2_ - 1]) != _st1_)
@@ -315,9 +315,9 @@ namespace CSV_Handler
                         #endregion
                 }
                 Pause();
-                if (d.Canceled == true)
+                if (ProgressDialog1.Canceled == true)
                 {
-                    d.Dispose();
+                    ProgressDialog1.Dispose();
                     return;
                 }
                 __FileList_.AddRange(_List0_);
@@ -325,7 +325,7 @@ namespace CSV_Handler
             if (__FileList_.Count == 0)
             {
                 label8.Text = "■File not found■";
-                d.Dispose();
+                ProgressDialog1.Dispose();
                 return;
             }
             __FileList_.Sort(
@@ -355,10 +355,10 @@ namespace CSV_Handler
             SkipLabelB.ForeColor = Color.Black;
             SkipLabelA.Text = "";
             SkipLabelB.Text = "";
-            d.Minimum = 0;
-            d.Maximum = __FileList_.Count;
-            d.Value = 0;
-            d.Title = "0 / " + Convert.ToString(__FileList_.Count);
+            ProgressDialog1.Minimum = 0;
+            ProgressDialog1.Maximum = __FileList_.Count;
+            ProgressDialog1.Value = 0;
+            ProgressDialog1.Title = "0 / " + Convert.ToString(__FileList_.Count);
             SkipLabelA.Update();
             SkipLabelB.Update();
             _After_ = "";
@@ -445,13 +445,13 @@ namespace CSV_Handler
                         __DeleteList_.Clear();
                         _21_ = Convert.ToInt32(ColumnNumericUpDown.Value);
                         __JaggedSt_ = new string[__RawList_.Count][];
-                        _01_ = 0;
+                        _MaxCols_ = 0;
                         for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
                         {
                             __JaggedSt_[_0_ - 1] = __RawList_[_0_ - 1].Split(new string[] { __Delimiter_ }, StringSplitOptions.None);
-                            if (_01_ < __JaggedSt_[_0_ - 1].Length) { _01_ = __JaggedSt_[_0_ - 1].Length; }
+                            if (_MaxCols_ < __JaggedSt_[_0_ - 1].Length) { _MaxCols_ = __JaggedSt_[_0_ - 1].Length; }
                         }
-                        if (_21_ > _01_) //指定列で最大列数を超えていたらスキップ
+                        if (_21_ > _MaxCols_) //指定列で最大列数を超えていたらスキップ
                         {
                             _Skip_++;
                             goto Progress;
@@ -586,26 +586,26 @@ namespace CSV_Handler
                 }
                 Progress:
                 #region 進捗状況
-                d.Value++;
-                if (d.Value == d.Maximum)
+                ProgressDialog1.Value++;
+                if (ProgressDialog1.Value == ProgressDialog1.Maximum)
                 {
-                    d.Maximum++; d.Value++; d.Value--; d.Maximum--;
+                    ProgressDialog1.Maximum++; ProgressDialog1.Value++; ProgressDialog1.Value--; ProgressDialog1.Maximum--;
                 }
                 else
                 {
-                    d.Value++; d.Value--;
+                    ProgressDialog1.Value++; ProgressDialog1.Value--;
                 }
-                d.Title = Convert.ToString(d.Value) + " / " + Convert.ToString(d.Maximum);
+                ProgressDialog1.Title = Convert.ToString(ProgressDialog1.Value) + " / " + Convert.ToString(ProgressDialog1.Maximum);
                 #endregion
                 Pause();
-                if (d.Canceled == true)
+                if (ProgressDialog1.Canceled == true)
                 {
-                    d.Dispose();
+                    ProgressDialog1.Dispose();
                     return;
                 }
             }
             #endregion
-            d.Dispose();
+            ProgressDialog1.Dispose();
             SuccessLabelA.ForeColor = Color.DodgerBlue;
             SuccessLabelB.ForeColor = Color.DodgerBlue;
             FailLabelA.ForeColor = Color.LightCoral;

@@ -402,26 +402,26 @@ namespace CSV_Handler
                                             _Bool1_ = false;
                                             if (__Substitute_.Length > 0 && __JaggedSt_[_11_ - 1][_12_ - 1].IndexOf(__Substitute_) == 0) {
                                                 __JaggedSt_[_11_ - 1][_12_ - 1] = Regex.Replace(__JaggedSt_[_11_ - 1][_12_ - 1], "^" + Regex.Escape(__Substitute_), "");
-                                                _st01_ = "";
-                                                _st02_ = "";
-                                                _st03_ = "";
-                                                _st01_ = Regex.Match (__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
-                                                _st02_ = Regex.Replace(__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
-                                                _st03_ = Regex.Replace(_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
-                                                _st02_ = Regex.Match (_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
+                                                _StartTag_ = "";
+                                                _Value_ = "";
+                                                _EndTag_ = "";
+                                                _StartTag_ = Regex.Match (__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
+                                                _Value_ = Regex.Replace(__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
+                                                _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
+                                                _Value_ = Regex.Match (_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
                                                 _Bool1_ = true;
                                             }
                                             if (_Bool1_) {
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceTagValueWholeList1_.Count) {
-                                                    if (_st02_ == __ReplaceTagValueWholeList1_[_0_ - 1]) {
-                                                        _st01_ = "";
-                                                        _st02_ = "";
-                                                        _st03_ = "";
-                                                        _st01_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
-                                                        _st02_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
-                                                        _st03_ = Regex.Replace(_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
-                                                        _st02_ = Regex.Match (_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
+                                                    if (_Value_ == __ReplaceTagValueWholeList1_[_0_ - 1]) {
+                                                        _StartTag_ = "";
+                                                        _Value_ = "";
+                                                        _EndTag_ = "";
+                                                        _StartTag_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
+                                                        _Value_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
+                                                        _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
+                                                        _Value_ = Regex.Match (_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
                                                     }
                                                     _0_++;
                                                 }
@@ -429,18 +429,18 @@ namespace CSV_Handler
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceTagValueWholeList1_.Count) {
                                                 	if(_Bool1_) {
-                                                		_st1_ = _st02_;
+                                                		_st1_ = _Value_;
                                                 	} else {
                                                 		_st1_ = __JaggedSt_[_11_-1] [_12_-1];
                                                 	}
                                                 	if (_st1_ == __ReplaceTagValueWholeList1_[_0_ - 1]) {
-                                                        _st01_ = "";
-                                                        _st02_ = "";
-                                                        _st03_ = "";
-                                                        _st01_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
-                                                        _st02_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
-                                                        _st03_ = Regex.Replace(_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
-                                                        _st02_ = Regex.Match (_st02_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
+                                                        _StartTag_ = "";
+                                                        _Value_ = "";
+                                                        _EndTag_ = "";
+                                                        _StartTag_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
+                                                        _Value_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
+                                                        _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
+                                                        _Value_ = Regex.Match (_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)").Value;
                                                         _Bool1_ = true;
                                                     }
                                                     _0_++;
@@ -449,9 +449,9 @@ namespace CSV_Handler
                                             if (_Bool1_) {
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceTagPartialList1_.Count) {
-                                                    if (_st02_.IndexOf(__ReplaceTagPartialList1_[_0_ - 1])> -1) {
-                                                        _st02_ = _st02_.Replace(__ReplaceTagPartialList1_[_0_ - 1], "");
-                                                        _st01_ = __ReplaceTagPartialList2_[_0_ - 1];
+                                                    if (_Value_.IndexOf(__ReplaceTagPartialList1_[_0_ - 1])> -1) {
+                                                        _Value_ = _Value_.Replace(__ReplaceTagPartialList1_[_0_ - 1], "");
+                                                        _StartTag_ = __ReplaceTagPartialList2_[_0_ - 1];
                                                     }
                                                     _0_++;
                                                 }
@@ -460,10 +460,10 @@ namespace CSV_Handler
                                                 while (_0_ <= __ReplaceTagPartialList1_.Count) {
                                                     if (__JaggedSt_[_11_ - 1][_12_ - 1].IndexOf(__ReplaceTagPartialList1_[_0_ - 1]) > -1) {
                                                         __JaggedSt_[_11_ - 1][_12_ - 1] = __JaggedSt_[_11_ - 1][_12_ - 1].Replace(__ReplaceTagPartialList1_[_0_ - 1], "");
-                                                        _st01_ = __ReplaceTagPartialList2_[_0_ - 1];
-                                                        _st02_ = __JaggedSt_[_11_ - 1][_12_ - 1];
-                                                        _st03_ = "</>";
-                                                        __JaggedSt_[_11_ - 1][_12_ - 1] = _st02_;
+                                                        _StartTag_ = __ReplaceTagPartialList2_[_0_ - 1];
+                                                        _Value_ = __JaggedSt_[_11_ - 1][_12_ - 1];
+                                                        _EndTag_ = "</>";
+                                                        __JaggedSt_[_11_ - 1][_12_ - 1] = _Value_;
                                                         _Bool1_ = true;
                                                     }
                                                     _0_++;
@@ -473,7 +473,7 @@ namespace CSV_Handler
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceValueRegexList1_.Count) {
                                                     try {
-                                                        _st02_ = Regex.Replace(_st02_, __ReplaceValueRegexList1_[_0_ - 1], __ReplaceValueRegexList2_[_0_ - 1], RegexOptions.Multiline);
+                                                        _Value_ = Regex.Replace(_Value_, __ReplaceValueRegexList1_[_0_ - 1], __ReplaceValueRegexList2_[_0_ - 1], RegexOptions.Multiline);
                                                     } catch {}
                                                     _0_++;
                                                 }
@@ -489,8 +489,8 @@ namespace CSV_Handler
                                             if (_Bool1_) {
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceValueWholeList1_.Count) {
-                                                    if (_st02_ == __ReplaceValueWholeList1_[_0_ - 1]) {
-                                                        _st02_ = __ReplaceValueWholeList2_[_0_ - 1];
+                                                    if (_Value_ == __ReplaceValueWholeList1_[_0_ - 1]) {
+                                                        _Value_ = __ReplaceValueWholeList2_[_0_ - 1];
                                                     }
                                                     _0_++;
                                                 }
@@ -506,7 +506,7 @@ namespace CSV_Handler
                                             if (_Bool1_) {
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceValuePartialList1_.Count) {
-                                                    _st02_ = _st02_.Replace(__ReplaceValuePartialList1_[_0_ - 1], __ReplaceValuePartialList2_[_0_ - 1]);
+                                                    _Value_ = _Value_.Replace(__ReplaceValuePartialList1_[_0_ - 1], __ReplaceValuePartialList2_[_0_ - 1]);
                                                     _0_++;
                                                 }
                                             } else {
@@ -519,14 +519,14 @@ namespace CSV_Handler
                                             
                                             
                                             if (_Bool1_) {
-                                                if (_21_ == 1 && Regex.Match(_st01_, "^[ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>").Value.IndexOf("colspan") > -1) {
+                                                if (_21_ == 1 && Regex.Match(_StartTag_, "^[ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>").Value.IndexOf("colspan") > -1) {
                                                     try {
-                                                        _21_ = Convert.ToInt32(Regex.Match(_st01_, "(?<=^[ \t\r\n]*<.*?colspan[ \t\r\n]*=[ \t\r\n]*\"[ \t\r\n]*)[0-9]+").Value);
+                                                        _21_ = Convert.ToInt32(Regex.Match(_StartTag_, "(?<=^[ \t\r\n]*<.*?colspan[ \t\r\n]*=[ \t\r\n]*\"[ \t\r\n]*)[0-9]+").Value);
                                                     } catch {}
                                                 }
-                                                if (Regex.Match(_st01_, "^[ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>").Value.IndexOf("rowspan") > -1) {
+                                                if (Regex.Match(_StartTag_, "^[ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>").Value.IndexOf("rowspan") > -1) {
                                                     try {
-                                                        __rowspanList2_.Add(Convert.ToInt32(Regex.Match(_st01_, "(?<=^[ \t\r\n]*<.*?rowspan[ \t\r\n]*=[ \t\r\n]*\"[ \t\r\n]*)[0-9]+").Value));
+                                                        __rowspanList2_.Add(Convert.ToInt32(Regex.Match(_StartTag_, "(?<=^[ \t\r\n]*<.*?rowspan[ \t\r\n]*=[ \t\r\n]*\"[ \t\r\n]*)[0-9]+").Value));
                                                         __rowspanList1_.Add(_12_);
                                                         if (__rowspanList2_[__rowspanList2_.Count - 1] < 1) {
                                                             __rowspanList2_.RemoveAt(__rowspanList2_.Count - 1);
@@ -534,7 +534,7 @@ namespace CSV_Handler
                                                         }
                                                     } catch {}
                                                 }
-                                                _After_ += __Newline_ + "\t\t\t" + _st01_ + _st02_ + _st03_;
+                                                _After_ += __Newline_ + "\t\t\t" + _StartTag_ + _Value_ + _EndTag_;
                                             } else {
                                                 NoTags();
                                                 _After_ += __Newline_ + "\t\t\t" + _st1_ + __JaggedSt_[_11_ - 1][_12_ - 1] + "</>";

@@ -30,7 +30,7 @@ namespace CSV_Handler {
 				}
 			} else {
 				try {
-					__Language_ = Form91.__List1_[Form91.Form91Instance.LanguageComboBoxSelectedIndex];
+					__Language_ = Form91.__LanguageList_[Form91.Form91Instance.LanguageComboBoxSelectedIndex];
 					__LanguageAllText_ = File.ReadAllText(Path.Combine("Languages", __Language_ + ".utf8"));
 				} catch {
 					__FormClosingAllText_ = "";

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using IOPath = System.IO.Path;
 using System.IO;
 using System.Drawing;
 using System.Media;
@@ -29,17 +28,17 @@ namespace CSV_Handler
 			_Fail_ = 0;
 			_Skip_ = 0;
 			__FileList_.Clear();
-			if (IOPath.IsPathRooted(TargetComboBox.Text))
+			if (Path.IsPathRooted(TargetComboBox.Text))
 			{
 				__TargetList_.Clear();
 				__TargetList_.Add(TargetComboBox.Text);
 			}
-			ProgressDialog progressdialog1 = new ProgressDialog();
-			progressdialog1.Minimum = 0;
-			progressdialog1.Maximum = 0;
-			progressdialog1.Value = 0;
-			progressdialog1.Title = "Searching";
-			progressdialog1.Show(this);
+			ProgressDialog ProgressDialog1 = new ProgressDialog();
+			ProgressDialog1.Minimum = 0;
+			ProgressDialog1.Maximum = 0;
+			ProgressDialog1.Value = 0;
+			ProgressDialog1.Title = "Searching";
+			ProgressDialog1.Show(this);
 			for (_1_ = 1; _1_ <= __TargetList_.Count; _1_++)
 			{
 				_List0_.Clear();
@@ -70,7 +69,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progressdialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -96,7 +95,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progressdialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -119,7 +118,7 @@ namespace CSV_Handler
 								case 2:
 									for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
 									{
-										if (IOPath.GetFileName(_List0_[_2_ - 1]).IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == -1)
+										if (Path.GetFileName(_List0_[_2_ - 1]).IndexOf(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase) == -1)
 										{
 											_List0_.RemoveAt(_2_ - 1);
 											_2_--;
@@ -145,7 +144,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progressdialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -168,7 +167,7 @@ namespace CSV_Handler
 								case 2:
 									for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
 									{
-										if (!IOPath.GetFileName(_List0_[_2_ - 1]).Equals(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase))
+										if (!Path.GetFileName(_List0_[_2_ - 1]).Equals(PatternTextBox.Text, System.StringComparison.OrdinalIgnoreCase))
 										{
 											_List0_.RemoveAt(_2_ - 1);
 											_2_--;
@@ -194,7 +193,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progressdialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -219,7 +218,7 @@ namespace CSV_Handler
 									catch
 									{
 										label8.Text = "■Invalid pattern■";
-										progressdialog1.Dispose();
+										ProgressDialog1.Dispose();
 										return;
 									}
 									break;
@@ -228,7 +227,7 @@ namespace CSV_Handler
 									{
 										for (_2_ = 1; _2_ <= _List0_.Count; _2_++)
 										{
-											if (!System.Text.RegularExpressions.Regex.IsMatch(IOPath.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase))
+											if (!System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase))
 											{
 												_List0_.RemoveAt(_2_ - 1);
 												_2_--;
@@ -238,7 +237,7 @@ namespace CSV_Handler
 									catch
 									{
 										label8.Text = "■Invalid pattern■";
-										progressdialog1.Dispose();
+										ProgressDialog1.Dispose();
 										return;
 									}
 									break;
@@ -261,7 +260,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progressdialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -281,7 +280,7 @@ namespace CSV_Handler
 										catch
 										{
 											label8.Text = "■Invalid pattern■";
-											progressdialog1.Dispose();
+											ProgressDialog1.Dispose();
 											return;
 										}
 										if (_List0_[_2_ - 1] != _st1_)
@@ -296,15 +295,15 @@ namespace CSV_Handler
 									{
 										try
 										{
-											_st1_ = System.Text.RegularExpressions.Regex.Match(IOPath.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase).Value;
+											_st1_ = System.Text.RegularExpressions.Regex.Match(Path.GetFileName(_List0_[_2_ - 1]), PatternTextBox.Text, RegexOptions.IgnoreCase).Value;
 										}
 										catch
 										{
 											label8.Text = "■Invalid pattern■";
-											progressdialog1.Dispose();
+											ProgressDialog1.Dispose();
 											return;
 										}
-										if (IOPath.GetFileName(_List0_[_2_ - 1]) != _st1_)
+										if (Path.GetFileName(_List0_[_2_ - 1]) != _st1_)
 										{
 											_List0_.RemoveAt(_2_ - 1);
 											_2_--;
@@ -316,9 +315,9 @@ namespace CSV_Handler
 						break;
 				}
 				Pause();
-				if (progressdialog1.Canceled)
+				if (ProgressDialog1.Canceled)
 				{
-					progressdialog1.Dispose();
+					ProgressDialog1.Dispose();
 					return;
 				}
 				__FileList_.AddRange(_List0_);
@@ -326,7 +325,7 @@ namespace CSV_Handler
 			if (__FileList_.Count == 0)
 			{
 				label8.Text = "■File not found■";
-				progressdialog1.Dispose();
+				ProgressDialog1.Dispose();
 				return;
 			}
 			__FileList_.Sort(delegate(string a, string b) { return (new StringNum(a)).CompareTo(new StringNum(b)); });
@@ -335,7 +334,7 @@ namespace CSV_Handler
 			{
 				for (_1_ = 1; _1_ <= __FileList_.Count; _1_++)
 				{
-					if (String.Equals(__ExcludeExtensionsList_[_0_ - 1], IOPath.GetExtension(__FileList_[_1_ - 1]).TrimStart('.'), System.StringComparison.OrdinalIgnoreCase))
+					if (String.Equals(__ExcludeExtensionsList_[_0_ - 1], Path.GetExtension(__FileList_[_1_ - 1]).TrimStart('.'), System.StringComparison.OrdinalIgnoreCase))
 					{
 						__FileList_.RemoveAt(_1_ - 1);
 						_1_--;
@@ -346,7 +345,7 @@ namespace CSV_Handler
 			{
 				for (_1_ = 1; _1_ <= __FileList_.Count; _1_++)
 				{
-					if (String.Equals(__ExcludeFilesList_[_0_ - 1], IOPath.GetFileName(__FileList_[_1_ - 1]), System.StringComparison.OrdinalIgnoreCase))
+					if (String.Equals(__ExcludeFilesList_[_0_ - 1], Path.GetFileName(__FileList_[_1_ - 1]), System.StringComparison.OrdinalIgnoreCase))
 					{
 						__FileList_.RemoveAt(_1_ - 1);
 						_1_--;
@@ -357,10 +356,10 @@ namespace CSV_Handler
 			SkipLabelB.ForeColor = System.Drawing.Color.Black;
 			SkipLabelA.Text = "";
 			SkipLabelB.Text = "";
-			progressdialog1.Minimum = 0;
-			progressdialog1.Maximum = __FileList_.Count;
-			progressdialog1.Value = 0;
-			progressdialog1.Title = "0" + " / " + Convert.ToString(__FileList_.Count);
+			ProgressDialog1.Minimum = 0;
+			ProgressDialog1.Maximum = __FileList_.Count;
+			ProgressDialog1.Value = 0;
+			ProgressDialog1.Title = "0" + " / " + Convert.ToString(__FileList_.Count);
 			SkipLabelA.Update();
 			SkipLabelB.Update();
 			_After_ = "";
@@ -441,16 +440,16 @@ namespace CSV_Handler
 						if (SortRadioButton3.Checked || SortRadioButton4.Checked)
 						{
 							__JaggedSt_ = new string[__RawList_.Count][];
-							_01_ = 0;
+							_MaxCols_ = 0;
 							for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
 							{
 								__JaggedSt_[_0_ - 1] = __RawList_[_0_ - 1].Split(new string[]{ __Delimiter_ }, System.StringSplitOptions.None);
-								if (_01_ < __JaggedSt_[_0_ - 1].Length)
+								if (_MaxCols_ < __JaggedSt_[_0_ - 1].Length)
 								{
-									_01_ = __JaggedSt_[_0_ - 1].Length;
+									_MaxCols_ = __JaggedSt_[_0_ - 1].Length;
 								}
 							}
-							if (_21_ > _01_)
+							if (_21_ > _MaxCols_)
 							{
 								_Skip_++;
 								goto Progress;
@@ -509,16 +508,16 @@ namespace CSV_Handler
 						else
 						{
 							__JaggedSt_ = new string[__RawList_.Count][];
-							_01_ = 0;
+							_MaxCols_ = 0;
 							for (_0_ = 1; _0_ <= __RawList_.Count; _0_++)
 							{
 								__JaggedSt_[_0_ - 1] = __RawList_[_0_ - 1].Split(new string[]{ __Delimiter_ }, System.StringSplitOptions.None);
-								if (_01_ < __JaggedSt_[_0_ - 1].Length)
+								if (_MaxCols_ < __JaggedSt_[_0_ - 1].Length)
 								{
-									_01_ = __JaggedSt_[_0_ - 1].Length;
+									_MaxCols_ = __JaggedSt_[_0_ - 1].Length;
 								}
 							}
-							if (_21_ > _01_)
+							if (_21_ > _MaxCols_)
 							{
 								_Skip_++;
 								goto Progress;
@@ -609,28 +608,28 @@ namespace CSV_Handler
 					_Fail_++;
 				}
 				Progress:
-				progressdialog1.Value++;
-				if (progressdialog1.Value == progressdialog1.Maximum)
+				ProgressDialog1.Value++;
+				if (ProgressDialog1.Value == ProgressDialog1.Maximum)
 				{
-					progressdialog1.Maximum++;
-					progressdialog1.Value++;
-					progressdialog1.Value--;
-					progressdialog1.Maximum--;
+					ProgressDialog1.Maximum++;
+					ProgressDialog1.Value++;
+					ProgressDialog1.Value--;
+					ProgressDialog1.Maximum--;
 				}
 				else
 				{
-					progressdialog1.Value++;
-					progressdialog1.Value--;
+					ProgressDialog1.Value++;
+					ProgressDialog1.Value--;
 				}
-				progressdialog1.Title = Convert.ToString(progressdialog1.Value) + " / " + Convert.ToString(progressdialog1.Maximum);
+				ProgressDialog1.Title = Convert.ToString(ProgressDialog1.Value) + " / " + Convert.ToString(ProgressDialog1.Maximum);
 				Pause();
-				if (progressdialog1.Canceled)
+				if (ProgressDialog1.Canceled)
 				{
-					progressdialog1.Dispose();
+					ProgressDialog1.Dispose();
 					return;
 				}
 			}
-			progressdialog1.Dispose();
+			ProgressDialog1.Dispose();
 			SuccessLabelA.ForeColor = System.Drawing.Color.DodgerBlue;
 			SuccessLabelB.ForeColor = System.Drawing.Color.DodgerBlue;
 			FailLabelA.ForeColor = System.Drawing.Color.LightCoral;

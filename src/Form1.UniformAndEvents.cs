@@ -32,12 +32,12 @@ namespace CSV_Handler
 				__TargetList_.Clear();
 				__TargetList_.Add(TargetComboBox.Text);
 			}
-			var progress_dialog1 = new ProgressDialog();
-			progress_dialog1.Minimum = 0;
-			progress_dialog1.Maximum = 0;
-			progress_dialog1.Value = 0;
-			progress_dialog1.Title = "Searching";
-			progress_dialog1.Show(this);
+			var ProgressDialog1 = new ProgressDialog();
+			ProgressDialog1.Minimum = 0;
+			ProgressDialog1.Maximum = 0;
+			ProgressDialog1.Value = 0;
+			ProgressDialog1.Title = "Searching";
+			ProgressDialog1.Show(this);
 			for (_1_ = 1; _1_ <= __TargetList_.Count; _1_++)
 			{
 				_List0_.Clear();
@@ -67,7 +67,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progress_dialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -96,7 +96,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progress_dialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -148,7 +148,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progress_dialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -200,7 +200,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progress_dialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -228,7 +228,7 @@ namespace CSV_Handler
 									catch
 									{
 										label8.Text = "■Invalid pattern■";
-										progress_dialog1.Dispose();
+										ProgressDialog1.Dispose();
 										return;
 									}
 									break;
@@ -247,7 +247,7 @@ namespace CSV_Handler
 									catch
 									{
 										label8.Text = "■Invalid pattern■";
-										progress_dialog1.Dispose();
+										ProgressDialog1.Dispose();
 										return;
 									}
 									break;
@@ -270,7 +270,7 @@ namespace CSV_Handler
 								catch
 								{
 									label8.Text = "■Search error■";
-									progress_dialog1.Dispose();
+									ProgressDialog1.Dispose();
 									return;
 								}
 							}
@@ -293,7 +293,7 @@ namespace CSV_Handler
 										catch
 										{
 											label8.Text = "■Invalid pattern■";
-											progress_dialog1.Dispose();
+											ProgressDialog1.Dispose();
 											return;
 										}
 										if (_List0_[_2_ - 1] != _st1_)
@@ -313,7 +313,7 @@ namespace CSV_Handler
 										catch
 										{
 											label8.Text = "■Invalid pattern■";
-											progress_dialog1.Dispose();
+											ProgressDialog1.Dispose();
 											return;
 										}
 										if (Path.GetFileName(_List0_[_2_ - 1]) != _st1_)
@@ -328,9 +328,9 @@ namespace CSV_Handler
 						break;
 				}
 				Pause();
-				if (progress_dialog1.Canceled)
+				if (ProgressDialog1.Canceled)
 				{
-					progress_dialog1.Dispose();
+					ProgressDialog1.Dispose();
 					return;
 				}
 				__FileList_.AddRange(_List0_);
@@ -338,7 +338,7 @@ namespace CSV_Handler
 			if (__FileList_.Count == 0)
 			{
 				label8.Text = "■File not found■";
-				progress_dialog1.Dispose();
+				ProgressDialog1.Dispose();
 				return;
 			}
 			__FileList_.Sort(delegate(string a, string b) { return new StringNum(a).CompareTo(new StringNum(b)); });
@@ -369,10 +369,10 @@ namespace CSV_Handler
 			SkipLabelB.ForeColor = Color.Black;
 			SkipLabelA.Text = "";
 			SkipLabelB.Text = "";
-			progress_dialog1.Minimum = 0;
-			progress_dialog1.Maximum = __FileList_.Count;
-			progress_dialog1.Value = 0;
-			progress_dialog1.Title = "0 / " + Convert.ToString(__FileList_.Count);
+			ProgressDialog1.Minimum = 0;
+			ProgressDialog1.Maximum = __FileList_.Count;
+			ProgressDialog1.Value = 0;
+			ProgressDialog1.Title = "0 / " + Convert.ToString(__FileList_.Count);
 			SkipLabelA.Update();
 			SkipLabelB.Update();
 			_After_ = "";
@@ -468,28 +468,28 @@ namespace CSV_Handler
 				{
 					_Fail_ += 1;
 				}
-				progress_dialog1.Value += 1;
-				if (progress_dialog1.Value == progress_dialog1.Maximum)
+				ProgressDialog1.Value += 1;
+				if (ProgressDialog1.Value == ProgressDialog1.Maximum)
 				{
-					progress_dialog1.Maximum += 1;
-					progress_dialog1.Value += 1;
-					progress_dialog1.Value -= 1;
-					progress_dialog1.Maximum -= 1;
+					ProgressDialog1.Maximum += 1;
+					ProgressDialog1.Value += 1;
+					ProgressDialog1.Value -= 1;
+					ProgressDialog1.Maximum -= 1;
 				}
 				else
 				{
-					progress_dialog1.Value += 1;
-					progress_dialog1.Value -= 1;
+					ProgressDialog1.Value += 1;
+					ProgressDialog1.Value -= 1;
 				}
-				progress_dialog1.Title = Convert.ToString(progress_dialog1.Value) + " / " + Convert.ToString(progress_dialog1.Maximum);
+				ProgressDialog1.Title = Convert.ToString(ProgressDialog1.Value) + " / " + Convert.ToString(ProgressDialog1.Maximum);
 				Pause();
-				if (progress_dialog1.Canceled)
+				if (ProgressDialog1.Canceled)
 				{
-					progress_dialog1.Dispose();
+					ProgressDialog1.Dispose();
 					return;
 				}
 			}
-			progress_dialog1.Dispose();
+			ProgressDialog1.Dispose();
 			SuccessLabelA.ForeColor = Color.DodgerBlue;
 			SuccessLabelB.ForeColor = Color.DodgerBlue;
 			FailLabelA.ForeColor = Color.LightCoral;

@@ -124,7 +124,6 @@ namespace CSV_Handler
         private static int _11_;
         private static int _12_;
         private static int _21_;
-        private static int _01_;
 
         private static int _Success_;
         private static int _Fail_;
@@ -132,9 +131,9 @@ namespace CSV_Handler
 
         private static string _st1_;
         private static string _st2_;
-        private static string _st01_;
-        private static string _st02_;
-        private static string _st03_;
+        private static string _StartTag_;
+        private static string _Value_;
+        private static string _EndTag_;
         private static string _st100_;
         private static string _After_;
 

@@ -9,7 +9,7 @@ namespace CSV_Handler
 	///<summary>The settings dialog of the gear button: language, sound file and back colour.</summary>
 	public class Form91 : Form
 	{
-		public static List<string> __List1_ = new List<string>();
+		public static List<string> __LanguageList_ = new List<string>();
 		public static Form91 Form91Instance;
 
 		public ComboBox LanguageComboBox;
@@ -95,14 +95,14 @@ namespace CSV_Handler
 			StartPosition = FormStartPosition.CenterParent;
 			Text = "Settings";
 
-			__List1_.Clear();
+			__LanguageList_.Clear();
 			string[] files = Directory.GetFiles("Languages", "*.utf8");
 			for (int _1_ = 1; _1_ <= files.Length; _1_++)
 			{
-				__List1_.Add(Path.GetFileNameWithoutExtension(files[_1_ - 1]));
+				__LanguageList_.Add(Path.GetFileNameWithoutExtension(files[_1_ - 1]));
 			}
-			__List1_.Sort();
-			LanguageComboBox.Items.AddRange(__List1_.ToArray());
+			__LanguageList_.Sort();
+			LanguageComboBox.Items.AddRange(__LanguageList_.ToArray());
 			LanguageComboBox.SelectedItem = Form1.__Language_;
 		}
 
