@@ -7,7 +7,7 @@ namespace CSV_Handler
 
 	public partial class Form1 : Form
 	{
-		#region Region of the action of auto creation
+		#region Auto start: the target file to watch
 		public void TargetTextChanged()
 		{
 			AutoStartLabel.Text = "0";
@@ -19,32 +19,32 @@ namespace CSV_Handler
 				{
 					FileSystemWatcher3.Path = Path.GetDirectoryName(TargetComboBox.Text);
 					FileSystemWatcher3.Filter = Path.GetFileName(TargetComboBox.Text);
-				} // End of if ==True
-			} // End if
-		} // End of Sub(ComboBoxTextChanged)
+				}
+			}
+		}
 		#endregion
 
-		#region Regin of event procedure of processing mode select tag
+		#region Mode
 		// Event Procedure -------------------------------------
 		private void ModeRadioButton1_CheckedChanged(object sender, EventArgs e)
 		{
 			ModeChanged();
-		} // End Of Checked1 Changed
+		}
 
 		private void ModeRadioButton2_CheckedChanged(object sender, EventArgs e)
 		{
 			ModeChanged();
-		} // End Of Checked2 Changed
+		}
 
 		private void ModeRadioButton3_CheckedChanged(object sender, EventArgs e)
 		{
 			ModeChanged();
-		} // End Of Checked3 Changed
+		}
 
 		private void ModeRadioButton4_CheckedChanged(object sender, EventArgs e)
 		{
 			ModeChanged();
-		} // End Of Checked4 Changed
+		}
 
 		// Procedure -------------------------------------------
 		public void ModeChanged()
@@ -62,10 +62,10 @@ namespace CSV_Handler
 				ScanButton.Visible = true;
 				OpenButton.Visible = true;
 				ReloadLabel1.Visible = true;
-				Save2RadioButton1.Text = __LanguageMode1_Save2RadioButton1_;//R/O
+				Save2RadioButton1.Text = __LanguageMode1_Save2RadioButton1_;
 				ExtensionLabel.Visible = true;
 				ExtensionTextBox.Visible = true;
-			} // End If
+			}
 			else if (ModeRadioButton2.Checked == true)
 			{
 				ProjectLabel.Visible = false;
@@ -74,7 +74,7 @@ namespace CSV_Handler
 				ScanButton.Visible = false;
 				OpenButton.Visible = false;
 				ReloadLabel1.Visible = false;
-				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;
 				ExtensionLabel.Visible = false;
 				ExtensionTextBox.Visible = false;
 				SortGroupBox.Visible = false;
@@ -83,7 +83,7 @@ namespace CSV_Handler
 				NotCompareGroupBox.Visible = true;
 				CaseCheckBox.Visible = true;
 				BlankCheckBox.Visible = true;
-			} // End If
+			}
 			else if (ModeRadioButton3.Checked == true)
 			{
 				ProjectLabel.Visible = false;
@@ -92,7 +92,7 @@ namespace CSV_Handler
 				ScanButton.Visible = false;
 				OpenButton.Visible = false;
 				ReloadLabel1.Visible = false;
-				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;
 				ExtensionLabel.Visible = false;
 				ExtensionTextBox.Visible = false;
 				CaseCheckBox.Visible = false;
@@ -101,7 +101,7 @@ namespace CSV_Handler
 				CompareGroupBox.Visible = true;
 				SortGroupBox.Visible = true;
 				NotCompareGroupBox.Visible = true;
-			} // End If
+			}
 			else
 			{
 				ProjectLabel.Visible = false;
@@ -110,7 +110,7 @@ namespace CSV_Handler
 				ScanButton.Visible = false;
 				OpenButton.Visible = false;
 				ReloadLabel1.Visible = false;
-				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;//R/O
+				Save2RadioButton1.Text = __LanguageMode2_3_4_Save2RadioButton1_;
 				ExtensionLabel.Visible = false;
 				ExtensionTextBox.Visible = false;
 				NotCompareGroupBox.Visible = false;
@@ -118,11 +118,11 @@ namespace CSV_Handler
 				SortGroupBox.Visible = false;
 				BlankCheckBox.Visible = false;
 				CompareGroupBox.Visible = false;
-			} // End If
-		} // End of Sub(ModeChanged)
+			}
+		}
 		#endregion
 
-		#region Following simultaneous activation suspension
+		#region Pause
 		public void Pause()
 		{
 			if (Form2._Form2Pause_ == true)
@@ -138,8 +138,8 @@ namespace CSV_Handler
 			if ((disposing == true) && (this.components != null))
 			{
 				this.components.Dispose();
-			} // End If
+			}
 			base.Dispose(disposing);
-		} // End of Sub Dispose
-	} // End of Class Form1
-} // End of namespace
+		}
+	}
+}
