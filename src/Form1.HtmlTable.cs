@@ -402,9 +402,6 @@ namespace CSV_Handler
                                             _Bool1_ = false;
                                             if (__Substitute_.Length > 0 && __JaggedSt_[_11_ - 1][_12_ - 1].IndexOf(__Substitute_) == 0) {
                                                 __JaggedSt_[_11_ - 1][_12_ - 1] = Regex.Replace(__JaggedSt_[_11_ - 1][_12_ - 1], "^" + Regex.Escape(__Substitute_), "");
-                                                _StartTag_ = "";
-                                                _Value_ = "";
-                                                _EndTag_ = "";
                                                 _StartTag_ = Regex.Match (__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
                                                 _Value_ = Regex.Replace(__JaggedSt_[_11_ - 1][_12_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
                                                 _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
@@ -415,9 +412,6 @@ namespace CSV_Handler
                                                 _0_ = 1;
                                                 while (_0_ <= __ReplaceTagValueWholeList1_.Count) {
                                                     if (_Value_ == __ReplaceTagValueWholeList1_[_0_ - 1]) {
-                                                        _StartTag_ = "";
-                                                        _Value_ = "";
-                                                        _EndTag_ = "";
                                                         _StartTag_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
                                                         _Value_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
                                                         _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");
@@ -434,9 +428,6 @@ namespace CSV_Handler
                                                 		_st1_ = __JaggedSt_[_11_-1] [_12_-1];
                                                 	}
                                                 	if (_st1_ == __ReplaceTagValueWholeList1_[_0_ - 1]) {
-                                                        _StartTag_ = "";
-                                                        _Value_ = "";
-                                                        _EndTag_ = "";
                                                         _StartTag_ = Regex.Match (__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+").Value;
                                                         _Value_ = Regex.Replace(__ReplaceTagValueWholeList2_[_0_ - 1], "^([ \t\r\n]*<([^>\"]|[\"][^\"]*?[\"])*?>)+", "");
                                                         _EndTag_ = Regex.Replace(_Value_, "^.*?(?=(<([^>\"]|[\"][^\"]*?[\"])*?>[ \t\r\n]*)+$)", "");

@@ -120,9 +120,9 @@ namespace CSV_Handler {
 			Form91 F = new Form91();
 			Form91.Form91Instance                   = F;
 			Form91.Form91Instance.SoundTextBoxText  = __Sound1_;
-			Form91.Form91Instance.Form1BackColorNumericUpDown1Value = Convert.ToDecimal(BackColor.R.ToString());
-			Form91.Form91Instance.Form1BackColorNumericUpDown2Value = Convert.ToDecimal(BackColor.G.ToString());
-			Form91.Form91Instance.Form1BackColorNumericUpDown3Value = Convert.ToDecimal(BackColor.B.ToString());
+			Form91.Form91Instance.Form1BackColorNumericUpDown1Value = BackColor.R;
+			Form91.Form91Instance.Form1BackColorNumericUpDown2Value = BackColor.G;
+			Form91.Form91Instance.Form1BackColorNumericUpDown3Value = BackColor.B;
 			F.ShowDialog(this);
 			if (F.DialogResult == DialogResult.OK) {
 				ReadConfig2();

@@ -359,7 +359,7 @@ namespace CSV_Handler
 			ProgressDialog1.Minimum = 0;
 			ProgressDialog1.Maximum = __FileList_.Count;
 			ProgressDialog1.Value = 0;
-			ProgressDialog1.Title = "0" + " / " + Convert.ToString(__FileList_.Count);
+			ProgressDialog1.Title = "0 / " + Convert.ToString(__FileList_.Count);
 			SkipLabelA.Update();
 			SkipLabelB.Update();
 			_After_ = "";
@@ -380,14 +380,14 @@ namespace CSV_Handler
 					}
 					__NotCompareTopList_.Clear();
 					__NotCompareBottomList_.Clear();
-					for (_0_ = 1; (decimal)_0_ <= NotCompareNumericUpDown1.Value & __RawList_.Count > 0; _0_++)
+					for (_0_ = 1; _0_ <= NotCompareNumericUpDown1.Value & __RawList_.Count > 0; _0_++)
 					{
 						__NotCompareTopList_.Add(__RawList_[0]);
 						__RawList_.RemoveAt(0);
 					}
 					if (_Bool0_)
 					{
-						for (_0_ = 1; (decimal)_0_ <= NotCompareNumericUpDown2.Value & __RawList_.Count > 1; _0_++)
+						for (_0_ = 1; _0_ <= NotCompareNumericUpDown2.Value & __RawList_.Count > 1; _0_++)
 						{
 							__NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 1 - 1]);
 							__RawList_.RemoveAt(__RawList_.Count - 1 - 1);
@@ -400,7 +400,7 @@ namespace CSV_Handler
 					}
 					else
 					{
-						for (_0_ = 1; (decimal)_0_ <= NotCompareNumericUpDown2.Value & __RawList_.Count > 0; _0_++)
+						for (_0_ = 1; _0_ <= NotCompareNumericUpDown2.Value & __RawList_.Count > 0; _0_++)
 						{
 							__NotCompareBottomList_.Add(__RawList_[__RawList_.Count - 1]);
 							__RawList_.RemoveAt(__RawList_.Count - 1);

@@ -693,11 +693,11 @@ namespace CSV_Handler
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(Convert.ToString(Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8")));
+				System.Diagnostics.Process.Start(Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8"));
 			}
 			catch
 			{
-				System.Diagnostics.Process.Start("notepad", Convert.ToString(Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8")));
+				System.Diagnostics.Process.Start("notepad", Path.Combine("Projects", ProjectComboBox.SelectedItem + ".utf8"));
 			}
 		}
 

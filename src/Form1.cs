@@ -106,10 +106,7 @@ namespace CSV_Handler
         List<decimal> __DecimalList_ = new List<decimal>();
 
         List<string> __StList1_ = new List<string>();
-        List<string> __StList2_ = new List<string>();
 
-        List<int> __IndexList1_ = new List<int>();
-        List<int> __IndexList2_ = new List<int>();
         List<int> __IndexList_ = new List<int>();
         List<int> __SkipIndexList_ = new List<int>();
 
